@@ -1,7 +1,6 @@
 using System;
 using System.Reflection;
 using System.Windows.Forms;
-using Belmerio.Properties;
 using System.Timers;  
 
 namespace Belmerio

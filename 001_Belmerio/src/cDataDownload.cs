@@ -5,7 +5,7 @@ using System.Data.SqlServerCe;
 using System.Collections;
 using System.IO;
 using System.Collections.Generic;
-using LanguageSources2;
+using WelraNor.LanguageSources2;
 using System.Text;
 //SUB vyzkouší vše a načte neexistující TV stanice
 //vypisuje chyby

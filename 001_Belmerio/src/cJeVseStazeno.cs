@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Data.SqlServerCe;
-using Belmerio.Data;
 using System.Collections.Generic;
 using System.Collections;
 
@@ -79,7 +78,7 @@ namespace Belmerio
             }
             catch (Exception e)
             {
-                cApp.ErrLog.AddLog(new ErrorUtils.ErrorHandler(e).GetErrorText());
+                cApp.ErrLog.AddLog(new ErrorHandler(e).GetErrorText());
                 // Any database error reads as not stored, so callers treat it the same as missing
                 // listings.
                 return false;
@@ -146,7 +145,7 @@ namespace Belmerio
             }
             catch (Exception e)
             {
-                cApp.ErrLog.AddLog(new ErrorUtils.ErrorHandler(e).GetErrorText());
+                cApp.ErrLog.AddLog(new ErrorHandler(e).GetErrorText());
                 return false;
             }
             finally

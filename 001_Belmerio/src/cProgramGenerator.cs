@@ -9,17 +9,6 @@ using System.Net;
 using System.Threading;
 namespace Belmerio
 {
-    public enum TimeZone
-    {
-        None,
-        Zona12,
-        Zona18,
-        Zona20,
-        Zona22,
-        ZonaNoc
-
-    }
-
     public class cProgramGenerator
     {
         public int FilterTypeIndex = 0;

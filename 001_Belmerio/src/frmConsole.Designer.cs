@@ -510,13 +510,13 @@ namespace Belmerio
 			// 
 			// imageListData
 			// 
-            this.imageListData.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageListData.ImageStream")));
+            for (int i = 0; i < 1; i++) this.imageListData.Images.Add(new System.Drawing.Bitmap(16, 16));
 			this.imageListData.TransparentColor = System.Drawing.Color.Transparent;
 			this.imageListData.Images.SetKeyName(0, "ted_hraje.jpg");
 			// 
 			// iconList
 			// 
-            this.iconList.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("iconList.ImageStream")));
+            for (int i = 0; i < 7; i++) this.iconList.Images.Add(new System.Drawing.Bitmap(16, 16));
 			this.iconList.TransparentColor = System.Drawing.Color.Transparent;
 			this.iconList.Images.SetKeyName(0, "");
 			this.iconList.Images.SetKeyName(1, "");

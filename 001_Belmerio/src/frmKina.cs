@@ -11,7 +11,6 @@ using System.Net;
 using System.Data.SqlServerCe;
 
 using Belmerio.forms.Modules;
-using Belmerio.forms.Messages;
 using Belmerio.Controls;
 
 namespace Belmerio

@@ -4,7 +4,6 @@ using System.Data;
 using System.Data.SqlServerCe;
 using System.Windows.Forms;
 using Belmerio.forms.Modules;
-using Belmerio.forms.Modules.Controls;
 
 namespace Belmerio
 {

@@ -1820,7 +1820,7 @@ namespace Belmerio
             // 
             // imgPocasi
             // 
-            this.imgPocasi.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imgPocasi.ImageStream")));
+            for (int i = 0; i < 37; i++) this.imgPocasi.Images.Add(new System.Drawing.Bitmap(16, 16));
             this.imgPocasi.TransparentColor = System.Drawing.Color.Transparent;
             this.imgPocasi.Images.SetKeyName(0, "j.gif");
             this.imgPocasi.Images.SetKeyName(1, "m.gif");

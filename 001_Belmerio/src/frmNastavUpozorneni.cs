@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Belmerio.Controls;
 using System.Data.SqlServerCe;
-using LanguageSources;
 
 namespace Belmerio
 {

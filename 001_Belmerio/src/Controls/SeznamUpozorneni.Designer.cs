@@ -36,7 +36,7 @@ namespace Belmerio.Controls
             this.pkUpozorneni = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.SMS = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.btnDelete = new System.Windows.Forms.DataGridViewButtonColumn();
-            this.btnDelAll = new Belmerio.cButton();
+            this.btnDelAll = new Belmerio.Controls.cButton();
             ((System.ComponentModel.ISupportInitialize)(this.gridUpozorneni)).BeginInit();
             this.SuspendLayout();
             // 

@@ -1,8 +1,6 @@
 using System;
-using Belmerio.Data;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
-using Belmerio.Data.Managers;
 using System.Collections.Generic;
 using System.Diagnostics;
 namespace Belmerio.Controls
@@ -25,7 +23,7 @@ namespace Belmerio.Controls
             {
                 Process.Start(info.LicenceLink);
             }
-            catch (Exception ex) { cApp.ErrLog.AddLog(new ErrorUtils.ErrorHandler(ex).GetErrorText()); }
+            catch (Exception ex) { cApp.ErrLog.AddLog(new ErrorHandler(ex).GetErrorText()); }
         }
         public void ProgramDetail(string programID)
         {
