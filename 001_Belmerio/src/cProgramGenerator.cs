@@ -1000,7 +1000,9 @@ namespace Belmerio
             string casOd = "";
             if (!this.FilterMrizka)
             {
-                switch (this.FilterTimeIndex)
+                // The combo's index k >= 2 means (k + 7):00 (frmMain: 2 is 9:00, 13 is 20:00, 17 is
+                // 00:00), which is case k + 1 below; case 2 (08:00) is not reached.
+                switch (this.FilterTimeIndex < 2 ? this.FilterTimeIndex : this.FilterTimeIndex + 1)
                 {
                     case 0:
                         // Before 05:00 the clock time is matched against the next calendar day,
