@@ -102,7 +102,7 @@ namespace Belmerio
         /// </summary>
         public string GetPathSTDZ(string pismeno)
         {
-            return PathTemplate + "img\\stdz\\" + pismeno + ".gif";
+            return PathTemplate + "img\\stdz\\" + pismeno.ToLower() + ".gif";
         }
     }
 }

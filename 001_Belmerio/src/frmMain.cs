@@ -342,7 +342,7 @@ namespace Belmerio
                     myint = 0;
                 }
                 // A stored width or height of 0 (the default) is raised to MinimumSize, 733 x 539.
-                this.Width = myint;
+                this.Width = Math.Max(myint, this.MinimumSize.Width);
                 
                 // height
                 myint = 0;
@@ -351,7 +351,7 @@ namespace Belmerio
                 {
                     myint = 0;
                 }
-                this.Height = myint;
+                this.Height = Math.Max(myint, this.MinimumSize.Height);
 
                 // nastaveni velikosti okna - max / min
                 if (cApp.Data.ConfigGet("frmMainWindowState", "0").Equals("1"))
