@@ -7,7 +7,7 @@ namespace Belmerio
 {
     /// <summary>
     /// Downloads the new version DownFilename to PathLocal with progress (proxy as cDownload),
-    /// then starts it and ends the program.
+    /// then starts it and ends the program; closing the window cancels the update.
     /// </summary>
     public class frmDownloadUpdate : frmBase
     {
@@ -15,6 +15,7 @@ namespace Belmerio
         public string PathLocal;
         private Label labStahuji;
         private ProgressBar progressBar;
+        private WebClient webClient;
 
         public frmDownloadUpdate()
         {
@@ -48,15 +49,17 @@ namespace Belmerio
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.ClientSize = new System.Drawing.Size(360, 71);
-            this.ControlBox = false;
             this.Controls.Add(this.progressBar);
             this.Controls.Add(this.labStahuji);
-            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
             this.Name = "frmDownloadUpdate";
             this.ShowInTaskbar = true;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "frmBase_Text";
             this.Load += new System.EventHandler(this.frmDownloadUpdate_Load);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmDownloadUpdate_FormClosing);
             this.ResumeLayout(false);
             this.PerformLayout();
         }
@@ -64,7 +67,7 @@ namespace Belmerio
 
         private void frmDownloadUpdate_Load(object sender, EventArgs e)
         {
-            WebClient webClient = new WebClient();
+            webClient = new WebClient();
             if (cApp.Proxy.isProxy)
             {
                 WebProxy proxy = new System.Net.WebProxy(cApp.Proxy.ProxyServerName, Function.StringToInt(cApp.Proxy.ProxyPort));
@@ -83,7 +86,9 @@ namespace Belmerio
 
         private void webClient_DownloadFileCompleted(object sender, AsyncCompletedEventArgs e)
         {
-            ((WebClient)sender).Dispose();
+            webClient.Dispose();
+            if (e.Cancelled)
+                return;
             if (e.Error != null)
             {
                 cApp.ErrLog.AddLog(new ErrorHandler(e.Error).GetErrorText("Nelze stáhnout soubor -  " + DownFilename));
@@ -92,6 +97,11 @@ namespace Belmerio
                 return;
             }
             SpustAktualizaci();
+        }
+
+        private void frmDownloadUpdate_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            webClient.CancelAsync(); //zavřením okna se aktualizace ruší
         }
 
         protected virtual void SpustAktualizaci()

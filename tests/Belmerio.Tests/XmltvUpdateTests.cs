@@ -121,5 +121,35 @@ namespace Belmerio.Tests
                 server.Kill();
             }
         }
+
+        [Fact]
+        public void ClosingTheDownloadDialogCancelsTheUpdate()
+        {
+            TcpListener server = new TcpListener(IPAddress.Loopback, 0);
+            server.Start();
+            ThreadPool.QueueUserWorkItem(delegate
+            {
+                using (Socket s = server.AcceptSocket())
+                {
+                    s.Receive(new byte[4096]);
+                    s.Send(System.Text.Encoding.ASCII.GetBytes("HTTP/1.0 200 OK\r\nContent-Length: 2000\r\n\r\n" + new string('x', 1000)));
+                    Thread.Sleep(1000);
+                    s.Send(System.Text.Encoding.ASCII.GetBytes(new string('x', 1000)));
+                }
+            });
+
+            frmDownloadUpdateTest frm = new frmDownloadUpdateTest();
+            frm.DownFilename = "http://127.0.0.1:" + ((IPEndPoint)server.LocalEndpoint).Port + "/update/update7/setup365.exe";
+            frm.PathLocal = Path.Combine(AppFixture.ConfigHome, "zruseno.exe");
+            System.Windows.Forms.Timer zavrit = new System.Windows.Forms.Timer();
+            zavrit.Interval = 300;
+            zavrit.Tick += delegate { zavrit.Stop(); frm.Close(); };
+            zavrit.Start();
+            frm.ShowDialog();
+            for (DateTime konec = DateTime.Now.AddSeconds(2); DateTime.Now < konec; Thread.Sleep(50))
+                Application.DoEvents();
+            server.Stop();
+            Assert.False(frm.Spusteno);
+        }
     }
 }
