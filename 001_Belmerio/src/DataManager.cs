@@ -2269,13 +2269,13 @@ namespace Belmerio {
                 _cmd.ExecuteNonQuery();
                 _cmd.CommandText = "delete from KinaProgram";
                 _cmd.ExecuteNonQuery();
-                _cmd.CommandText = "delete from KinaPoradyOdkaz";
+                _cmd.CommandText = "delete from KinaPoradyOdkazy";
                 _cmd.ExecuteNonQuery();
                 _cmd.CommandText = "delete from DivadlaPOrady";
                 _cmd.ExecuteNonQuery();
                 _cmd.CommandText = "delete from DivadlaProgram";
                 _cmd.ExecuteNonQuery();
-                _cmd.CommandText = "delete from DivadlaPoradyOdkaz";
+                _cmd.CommandText = "delete from DivadlaPoradyOdkazy";
                 _cmd.ExecuteNonQuery();
             }
 
