@@ -838,13 +838,13 @@ namespace Belmerio
         private void toolStripButtonRozbalit_Click(object sender, EventArgs e)
         {
             // Calls page functions that the template must define: expandAll expands and expandAll2
-            // collapses.
-            web.Document.InvokeScript("expandAll"); 
+            // collapses. Without a loaded document (Mono's browser has none) there is nothing to do.
+            if (web.Document != null) web.Document.InvokeScript("expandAll"); 
         }
 
         private void toolStripButtonSbalit_Click(object sender, EventArgs e)
         {
-            web.Document.InvokeScript("expandAll2"); 
+            if (web.Document != null) web.Document.InvokeScript("expandAll2"); 
         }
 
         private void toolStripButton1_Click(object sender, EventArgs e)
