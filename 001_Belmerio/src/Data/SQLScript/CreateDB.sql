@@ -221,12 +221,6 @@ CREATE TABLE DivadlaPoradyOdkazy (
     url nvarchar(500)
 );
 CREATE INDEX IX_DivadlaPoradyOdkazy_id ON DivadlaPoradyOdkazy (id_porad);
-CREATE TABLE KinaPoradyOdkaz (
-    id_porad nvarchar(255)
-);
-CREATE TABLE DivadlaPoradyOdkaz (
-    id_porad nvarchar(255)
-);
 CREATE TABLE KinaTypy (
     kod nvarchar(10) NOT NULL PRIMARY KEY,
     nazev nvarchar(255)
