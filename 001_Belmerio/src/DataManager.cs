@@ -2880,12 +2880,9 @@ namespace Belmerio {
 
                         foreach (System.Xml.XmlNode _node in _list) {
                             try {
-                                _id = (int)Function.StringToInt(_node.SelectSingleNode("WebID").InnerText);
-                                int _exec = (int)Function.StringToInt(_node.SelectSingleNode("type").InnerText);
-                                _order = (int)Function.StringToInt(_node.SelectSingleNode("Order").InnerText);
-                                _display = System.Xml.XmlConvert.ToBoolean(_node.SelectSingleNode("Display").InnerText);
-                                _cmd.CommandText = @"INSERT INTO [PravidelneUpozorneni] (SearchText,[InName],[InInfo1],[InInfo2],[typPoradu],[stanice],IndexStanice,ChcVlastni) VALUES 
-                                    (@SearchText,@InName,@InInfo1,@InInfo2,@typPoradu,@stanice,@IndexStanice,@ChcVlastni)";
+                                _cmd.Parameters.Clear();
+                                _cmd.CommandText = @"INSERT INTO [PravidelneUpozorneni] (SearchText,[InName],[InInfo1],[InInfo2],[typPoradu],[stanice],IndexStanice,ChcVlastni,Minuty) VALUES 
+                                    (@SearchText,@InName,@InInfo1,@InInfo2,@typPoradu,@stanice,@IndexStanice,@ChcVlastni,@Minuty)";
                                 _cmd.Parameters.Add("@SearchText", _node.SelectSingleNode("SearchText").InnerText);
                                 _cmd.Parameters.Add("@InName", System.Xml.XmlConvert.ToBoolean(_node.SelectSingleNode("InName").InnerText));
                                 _cmd.Parameters.Add("@InInfo1", System.Xml.XmlConvert.ToBoolean(_node.SelectSingleNode("InInfo1").InnerText));
@@ -2894,6 +2891,7 @@ namespace Belmerio {
                                 _cmd.Parameters.Add("@typPoradu", Function.StringToInt(_node.SelectSingleNode("typPoradu").InnerText));
                                 _cmd.Parameters.Add("@IndexStanice", Function.StringToInt(_node.SelectSingleNode("IndexStanice").InnerText));
                                 _cmd.Parameters.Add("@stanice", _node.SelectSingleNode("stanice").InnerText);
+                                _cmd.Parameters.Add("@Minuty", Function.StringToInt(_node.SelectSingleNode("Minuty").InnerText));
                                 _cmd.ExecuteNonQuery();
                             }
 
