@@ -23,9 +23,9 @@ namespace Belmerio
                 return "";
             }
 
-            if (pass.Length != 8) pass = "xxxxzzzz";
+            if (pass.Length != 8) pass = "xxxxxxxx";
 
-            byte[] key = Encoding.Unicode.GetBytes(pass);//"xxxxzzzz": halves equal up to the parity bits ("xxxxxxxx") are refused as a weak key
+            byte[] key = Encoding.Unicode.GetBytes(pass);//"xxxxxxxx"
 
             SymmetricAlgorithm cryp = SymmetricAlgorithm.Create("TripleDes");
             MemoryStream mStream = new MemoryStream();
@@ -57,8 +57,8 @@ namespace Belmerio
                     return "";
                 }
 
-                if (pass.Length != 8) pass = "xxxxzzzz";
-                byte[] key = Encoding.Unicode.GetBytes(pass);//"xxxxzzzz": halves equal up to the parity bits ("xxxxxxxx") are refused as a weak key
+                if (pass.Length != 8) pass = "xxxxxxxx";
+                byte[] key = Encoding.Unicode.GetBytes(pass);//"xxxxxxxx"
 
                 TripleDESCryptoServiceProvider cryp = new TripleDESCryptoServiceProvider();
                 MemoryStream mStream = new MemoryStream(Convert.FromBase64String(cryptedString));
