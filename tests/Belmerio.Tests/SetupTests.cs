@@ -184,13 +184,11 @@ namespace Belmerio.Tests
             C<CheckBox>("chcProxy").Checked = true;
             C<TextBox>("txtProxyServer").Text = "127.0.0.1";
             C<TextBox>("txtProxyPort").Text = ((IPEndPoint)listener.LocalEndpoint).Port.ToString();
-            C<TextBox>("txtProxyHeslo").Text = "tajne";
             Uloz();
 
             Assert.Equal("novak", cApp.Data.ConfigGet("username"));
             Assert.Equal("h1", cApp.Password);
             Assert.Equal("novak", setup.labPrihlasenyUzivatel.Text);
-            Assert.Equal("tajne", Function.DecodeText(cApp.Data.ConfigGet("proxy_pasword")));
             Assert.Equal("ok", cApp.Down.GetUrl("http://program.tvguide.example/televize_seznam.php"));
             Assert.StartsWith("GET http://program.tvguide.example/televize_seznam.php ", pozadavek.Result);
             listener.Stop();

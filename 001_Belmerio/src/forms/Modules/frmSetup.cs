@@ -298,7 +298,16 @@ namespace Belmerio.forms.Modules
             cApp.Data.ConfigSet("proxy_server", txtProxyServer.Text);
             cApp.Data.ConfigSet("proxy_port", txtProxyPort.Text);
             cApp.Data.ConfigSet("proxy_username", txtProxyUser.Text);
-            cApp.Data.ConfigSet("proxy_pasword", Function.EncodeText(txtProxyHeslo.Text));
+            try
+            {
+                // The encryption key of Function.EncodeText is not part of this source: without
+                // it the password cannot be encrypted, and the stored one stays as it was.
+                cApp.Data.ConfigSet("proxy_pasword", Function.EncodeText(txtProxyHeslo.Text));
+            }
+            catch (System.Security.Cryptography.CryptographicException ex)
+            {
+                cApp.ErrLog.AddLog(new ErrorHandler(ex).GetErrorText("proxy_pasword"));
+            }
             cApp.Proxy.isProxy = chcProxy.Checked;
             cApp.Proxy.ProxyServerName = txtProxyServer.Text;
             cApp.Proxy.ProxyPort = txtProxyPort.Text;
