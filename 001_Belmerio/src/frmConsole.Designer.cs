@@ -124,6 +124,7 @@ namespace Belmerio
                 f.Focus();
             }
 
+            cApp.Data.LoadUpozorneniCache();
             cApp.UpozorneniZapnuto = true;
             tmrUpozorneni.Enabled = true;
 
