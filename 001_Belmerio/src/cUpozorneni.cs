@@ -170,11 +170,10 @@ namespace Belmerio
             SMSsender sms = new SMSsender();
             sms.Password = cApp.Password;
             sms.Username = cApp.Username;
-            SMSsender.ReturnStatus ret = sms.Send(this.PhoneNumber, this.PhoneText,DateTime.Now,cApp.Data.ConfigGet("SMS_email"),cApp.Data.ConfigGet("SMS_odesilatel"));
-            
             SqlString conn = new SqlString();
             try
             {
+                SMSsender.ReturnStatus ret = sms.Send(this.PhoneNumber, this.PhoneText,DateTime.Now,cApp.Data.ConfigGet("SMS_email"),cApp.Data.ConfigGet("SMS_odesilatel"));
                 conn.Open();
                 System.Data.SqlServerCe.SqlCeCommand cmd = new System.Data.SqlServerCe.SqlCeCommand("INSERT INTO SMSLog (Phone,Text,date,status,LastCreditString,LastDestination) VALUES (@phone,@text,getdate(),@status,@LastCreditString,@LastDestination)");
                 cmd.Connection = conn.Conn;
