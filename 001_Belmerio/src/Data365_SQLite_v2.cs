@@ -526,7 +526,7 @@ namespace Belmerio
                     }
                     else
                     {
-                        if (stavNepodstatna > novaNepodstatna)
+                        if (stavNepodstatna >= novaNepodstatna)
                         {
                             return false;
                         }

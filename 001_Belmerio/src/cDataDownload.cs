@@ -29,11 +29,8 @@ namespace Belmerio
 		public cDataDownload(Autorization aut)
 		{
 			chyba=0;
-			//vytvoϊν pole pro odkazy pouze pokud je staηovαnν obrαzkυ povoleno
-			if (cApp.StahovatObrazky)
-			{
-				seznamOdrazku=new ArrayList();
-			}
+			//pole pro odkazy na obrázky (stahují se jen pokud je stahování obrázků povoleno)
+			seznamOdrazku=new ArrayList();
 			
 			//Kontrola novй verze
 			if (cApp.ConfAutoUpdateCheck) //AutoUpdate
