@@ -195,12 +195,12 @@ namespace Belmerio
             {
                 this.mnuStahovat.Text = cApp.Lang.GetText("tray_mnu_povolit");
                 this.NastavIkonu(3);
-                this.DownloadDataStart();
             }
             else
             {
                 this.mnuStahovat.Text = cApp.Lang.GetText("tray_mnu_zakazat");
                 this.NastavIkonu(1);
+                this.DownloadDataStart();
             }
         }
 
@@ -493,7 +493,8 @@ namespace Belmerio
 			// 
 			// tmrDownload
 			// 
-			this.tmrDownload.Interval = 5000;
+			this.tmrDownload.Enabled = true;
+			this.tmrDownload.Interval = 3600000;
 			this.tmrDownload.Tick += new System.EventHandler(this.tmrDownload_Tick);
 			// 
 			// tmrHide
