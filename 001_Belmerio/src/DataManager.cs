@@ -1327,11 +1327,9 @@ namespace Belmerio {
                             _cmd.Parameters.Add("@typ", System.Data.SqlDbType.NVarChar);
                             _cmd.Parameters["@typ"].Value = porad.Typ;
                             _cmd.Parameters.Add("@hodnoceni", System.Data.SqlDbType.NVarChar);
-                            // On update both hodnoceni and showview get CasOd, while the insert
-                            // branch writes Hodnoceni and ShowView.
-                            _cmd.Parameters["@hodnoceni"].Value = porad.CasOd;
+                            _cmd.Parameters["@hodnoceni"].Value = porad.Hodnoceni;
                             _cmd.Parameters.Add("@showview", System.Data.SqlDbType.NVarChar);
-                            _cmd.Parameters["@showview"].Value = porad.CasOd;
+                            _cmd.Parameters["@showview"].Value = porad.ShowView;
                             _cmd.Parameters.Add("@datum", System.Data.SqlDbType.DateTime);
                             _cmd.Parameters["@datum"].Value = porad.Datum;
                             _cmd.Parameters.Add("@skutecny_od", System.Data.SqlDbType.DateTime);
