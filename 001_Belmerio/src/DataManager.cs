@@ -1590,6 +1590,7 @@ namespace Belmerio {
 
                                 break;
                             case 22:
+                                cApp.Log.AddLog("ERROR-LICENCE " + _data.licenceProdlouzeniText);
                                 System.Windows.Forms.DialogResult _dr = System.Windows.Forms.MessageBox.Show(cApp.Lang.GetText("licence_prodlouzit") + "\r\n" + _data.licenceProdlouzeniText,
                                         "365dní", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Exclamation);
 
