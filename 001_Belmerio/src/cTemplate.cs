@@ -81,11 +81,12 @@ namespace Belmerio
         }
 
         /// <summary>
-        /// Folder of the weather pictures "&lt;code&gt;.gif".
+        /// Folder of the weather pictures "&lt;code&gt;.gif", with the system's separator, because
+        /// Image.FromFile hands the path to native code.
         /// </summary>
         public string GetPathPocasi()
         {
-            return cApp.PathPicturesPocasi;
+            return cApp.PathPicturesPocasi.Replace('\\', Path.DirectorySeparatorChar);
         }
 
         /// <summary>
