@@ -14,14 +14,15 @@ namespace System.Data.SqlServerCe
 
         internal SqliteConnection Inner { get { return inner; } }
 
-        /// <summary>Takes the CE form (DataSource="path"; Password='pw'); SQLite gets only the path.</summary>
+        /// <summary>Takes the CE form (DataSource="path"; Password='pw'); SQLite gets only the path. Write-ahead
+        /// logging lets a connection write while another still reads, as SQL CE does.</summary>
         public string ConnectionString
         {
             get { return connectionString; }
             set
             {
                 connectionString = value ?? "";
-                inner.ConnectionString = "Data Source=" + SqlCeDialect.DataSourcePath(connectionString);
+                inner.ConnectionString = "Data Source=" + SqlCeDialect.DataSourcePath(connectionString) + ";Journal Mode=Wal";
             }
         }
 
