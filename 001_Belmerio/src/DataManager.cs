@@ -1327,11 +1327,9 @@ namespace Belmerio {
                             _cmd.Parameters.Add("@typ", System.Data.SqlDbType.NVarChar);
                             _cmd.Parameters["@typ"].Value = porad.Typ;
                             _cmd.Parameters.Add("@hodnoceni", System.Data.SqlDbType.NVarChar);
-                            // On update both hodnoceni and showview get CasOd, while the insert
-                            // branch writes Hodnoceni and ShowView.
-                            _cmd.Parameters["@hodnoceni"].Value = porad.CasOd;
+                            _cmd.Parameters["@hodnoceni"].Value = porad.Hodnoceni;
                             _cmd.Parameters.Add("@showview", System.Data.SqlDbType.NVarChar);
-                            _cmd.Parameters["@showview"].Value = porad.CasOd;
+                            _cmd.Parameters["@showview"].Value = porad.ShowView;
                             _cmd.Parameters.Add("@datum", System.Data.SqlDbType.DateTime);
                             _cmd.Parameters["@datum"].Value = porad.Datum;
                             _cmd.Parameters.Add("@skutecny_od", System.Data.SqlDbType.DateTime);
@@ -1592,6 +1590,7 @@ namespace Belmerio {
 
                                 break;
                             case 22:
+                                cApp.Log.AddLog("ERROR-LICENCE " + _data.licenceProdlouzeniText);
                                 System.Windows.Forms.DialogResult _dr = System.Windows.Forms.MessageBox.Show(cApp.Lang.GetText("licence_prodlouzit") + "\r\n" + _data.licenceProdlouzeniText,
                                         "365dní", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Exclamation);
 
