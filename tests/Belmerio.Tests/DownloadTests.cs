@@ -1,13 +1,9 @@
 using System;
-using System.Data.SqlServerCe;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
-using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -32,19 +28,9 @@ namespace Belmerio.Tests
         public DownloadTests()
         {
             Directory.CreateDirectory(Path.Combine(data, "tv"));
-            int port = VolnyPort();
-            string script = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs/server/server.py"));
-            ProcessStartInfo psi = new ProcessStartInfo("python3", "\"" + script + "\" --port " + port + " --data \"" + data + "\"");
-            psi.UseShellExecute = false;
-            psi.RedirectStandardError = true;
-            server = Process.Start(psi);
+            int port;
+            server = TestData.SpustStandIn(data, out port);
             server.ErrorDataReceived += (s, e) => { lock (requests) requests.AppendLine(e.Data); };
-            server.BeginErrorReadLine();
-            for (int i = 0; i < 100; i++)
-            {
-                try { new TcpClient("127.0.0.1", port).Close(); break; }
-                catch (SocketException) { Thread.Sleep(50); }
-            }
 
             cApp.Proxy = new cKonfiguraceProxy();
             cApp.Proxy.isProxy = true;
@@ -70,15 +56,6 @@ namespace Belmerio.Tests
             cApp.povolenoStahovani = true;
             cApp.Data.ConfigSet("username", "");
             cApp.Data.ConfigSet("password", "");
-        }
-
-        private static int VolnyPort()
-        {
-            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return port;
         }
 
         private static object Pole(object o, string name)
@@ -162,27 +139,9 @@ namespace Belmerio.Tests
             new cDataDownload(aut);
         }
 
-        private static object Hodnota(string sql, params object[] nameValue)
-        {
-            SqlCeConnection conn = new SqlCeConnection();
-            conn.ConnectionString = cApp.Data.ConnectionString;
-            conn.Open();
-            try
-            {
-                SqlCeCommand cmd = new SqlCeCommand(sql, conn);
-                for (int i = 0; i + 1 < nameValue.Length; i += 2)
-                    cmd.Parameters.AddWithValue((string)nameValue[i], nameValue[i + 1]);
-                return cmd.ExecuteScalar();
-            }
-            finally
-            {
-                conn.Close();
-            }
-        }
-
         private static int Pocet(string sql, params object[] nameValue)
         {
-            return Convert.ToInt32(Hodnota(sql, nameValue));
+            return Convert.ToInt32(TestData.Hodnota(sql, nameValue));
         }
 
         private static void VycistitKulturu()
@@ -205,17 +164,17 @@ namespace Belmerio.Tests
 
             Assert.Equal(2, Pocet("SELECT COUNT(*) FROM StationTV WHERE Enabled=1"));
             Assert.Equal(4, Pocet("SELECT COUNT(*) FROM ProgramTV WHERE WebID IN (1001,1002,1003,1004)"));
-            Assert.Equal("Události", Hodnota("SELECT nazev FROM ProgramTV WHERE tv=@tv AND datum=@d", "@tv", "ČT1", "@d", dnes.AddDays(1)));
-            Assert.Equal("http://csfd.example/1004", Hodnota("SELECT url FROM OdkazyTV WHERE fkWebID=1004"));
+            Assert.Equal("Události", TestData.Hodnota("SELECT nazev FROM ProgramTV WHERE tv=@tv AND datum=@d", "@tv", "ČT1", "@d", dnes.AddDays(1)));
+            Assert.Equal("http://csfd.example/1004", TestData.Hodnota("SELECT url FROM OdkazyTV WHERE fkWebID=1004"));
             Assert.Equal(4, Pocet("SELECT COUNT(*) FROM Pocasi"));
-            Assert.Equal("Kino Světozor", Hodnota("SELECT Nazev FROM KinaSeznam WHERE WebID='101'"));
-            Assert.Equal("Národní divadlo", Hodnota("SELECT Nazev FROM DivadlaSeznam WHERE WebID='201'"));
-            Assert.Equal("17.30, 20.00", Hodnota("SELECT cas FROM KinaProgram WHERE id_web_program='5001'"));
+            Assert.Equal("Kino Světozor", TestData.Hodnota("SELECT Nazev FROM KinaSeznam WHERE WebID='101'"));
+            Assert.Equal("Národní divadlo", TestData.Hodnota("SELECT Nazev FROM DivadlaSeznam WHERE WebID='201'"));
+            Assert.Equal("17.30, 20.00", TestData.Hodnota("SELECT cas FROM KinaProgram WHERE id_web_program='5001'"));
             Assert.Equal(1, Pocet("SELECT COUNT(*) FROM DivadlaProgram WHERE id_web_program='6001'"));
-            Assert.Equal("Pelíšky", Hodnota("SELECT nazev FROM KinaPorady WHERE id_porad='9001'"));
-            Assert.Equal("Rusalka", Hodnota("SELECT nazev FROM DivadlaPorady WHERE id_porad='9101'"));
+            Assert.Equal("Pelíšky", TestData.Hodnota("SELECT nazev FROM KinaPorady WHERE id_porad='9001'"));
+            Assert.Equal("Rusalka", TestData.Hodnota("SELECT nazev FROM DivadlaPorady WHERE id_porad='9101'"));
             Assert.Equal(2, Pocet("SELECT COUNT(*) FROM StationTVAll"));
-            Assert.Equal("http://renew.example/", Hodnota("SELECT link FROM licence WHERE licence='tv'"));
+            Assert.Equal("http://renew.example/", TestData.Hodnota("SELECT link FROM licence WHERE licence='tv'"));
             Assert.True(File.Exists(cApp.PathDataFolder + "loga_tv/ct1.gif"));
             Assert.True(File.Exists(cApp.PathPictures + "p1003.jpg"));
             Assert.True(File.Exists(cApp.PathPictures + "9001.jpg"));
@@ -228,8 +187,8 @@ namespace Belmerio.Tests
 
             StahniZaKontrolou(Prihlaseni());
 
-            Assert.Equal("Události", Hodnota("SELECT nazev FROM ProgramTV WHERE WebID=1003"));
-            Assert.Equal("Film", Hodnota("SELECT nazev FROM ProgramTV WHERE WebID=1004"));
+            Assert.Equal("Události", TestData.Hodnota("SELECT nazev FROM ProgramTV WHERE WebID=1003"));
+            Assert.Equal("Film", TestData.Hodnota("SELECT nazev FROM ProgramTV WHERE WebID=1004"));
             string[] tv;
             lock (requests) tv = Array.FindAll(requests.ToString().Split('\n'), r => r.Contains("/televize.php?"));
             Assert.Single(tv);
@@ -261,7 +220,7 @@ namespace Belmerio.Tests
             StahniZaKontrolou(Prihlaseni());
 
             Assert.Equal(4, Pocet("SELECT COUNT(*) FROM ProgramTV WHERE WebID IN (1001,1002,1003,1004)"));
-            Assert.Equal("Pelíšky", Hodnota("SELECT nazev FROM KinaPorady WHERE id_porad='9001'"));
+            Assert.Equal("Pelíšky", TestData.Hodnota("SELECT nazev FROM KinaPorady WHERE id_porad='9001'"));
             Assert.False(File.Exists(cApp.PathPictures + "p1001.jpg"));
             Assert.False(File.Exists(cApp.PathPictures + "9001.jpg"));
         }
@@ -277,9 +236,9 @@ namespace Belmerio.Tests
 
             TestData.AddPrograms(p);
 
-            Assert.Equal("Film 2", Hodnota("SELECT nazev FROM ProgramTV WHERE WebID=7001"));
-            Assert.Equal("5", Hodnota("SELECT hodnoceni FROM ProgramTV WHERE WebID=7001"));
-            Assert.Equal("1234", Hodnota("SELECT showview FROM ProgramTV WHERE WebID=7001"));
+            Assert.Equal("Film 2", TestData.Hodnota("SELECT nazev FROM ProgramTV WHERE WebID=7001"));
+            Assert.Equal("5", TestData.Hodnota("SELECT hodnoceni FROM ProgramTV WHERE WebID=7001"));
+            Assert.Equal("1234", TestData.Hodnota("SELECT showview FROM ProgramTV WHERE WebID=7001"));
         }
 
         [Fact]
@@ -302,7 +261,7 @@ namespace Belmerio.Tests
             cApp.Data.ConfigSet("datum_down", "0");
             // Nothing listens on the proxy port: the sign-in ends in a connection error, which
             // shows no dialog.
-            cApp.Proxy.ProxyPort = VolnyPort().ToString();
+            cApp.Proxy.ProxyPort = TestData.VolnyPort().ToString();
             using (frmConsole f = new frmConsole())
             {
                 MethodInfo klik = typeof(frmConsole).GetMethod("mnuStahovat_Click", BindingFlags.NonPublic | BindingFlags.Instance);

@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using System.Data.SqlServerCe;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -116,17 +115,7 @@ namespace Belmerio.Tests
 
         static int Pocet(string tabulka)
         {
-            SqlCeConnection conn = new SqlCeConnection();
-            conn.ConnectionString = cApp.Data.ConnectionString;
-            conn.Open();
-            try
-            {
-                return (int)new SqlCeCommand("SELECT COUNT(*) FROM " + tabulka, conn).ExecuteScalar();
-            }
-            finally
-            {
-                conn.Close();
-            }
+            return (int)TestData.Hodnota("SELECT COUNT(*) FROM " + tabulka);
         }
 
         /// <summary>

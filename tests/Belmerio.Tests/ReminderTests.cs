@@ -6,7 +6,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -245,13 +244,12 @@ namespace Belmerio.Tests
         [Fact]
         public void SmsReminderLogsTheGatewaysAnswer()
         {
-            int port = VolnyPort();
             string data = Directory.CreateDirectory(Path.Combine(AppFixture.ConfigHome, "sms")).FullName;
-            Process server = Process.Start(new ProcessStartInfo("python3", "\"" + ServerPy() + "\" --port " + port + " --data \"" + data + "\"") { UseShellExecute = false });
+            int port;
+            Process server = TestData.SpustStandIn(data, out port);
             IWebProxy proxy = WebRequest.DefaultWebProxy;
             try
             {
-                CekejNaPort(port);
                 // SMSsender's WebClient goes through the default proxy (http_proxy when the app runs).
                 WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", port);
                 Vloz(503, DateTime.Now.AddMinutes(-1), 2, "", "777123456", "Pelíšky začínají");
@@ -268,7 +266,7 @@ namespace Belmerio.Tests
                 Assert.Equal("ErrorCredit", zaznam["status"]);
 
                 // An unreachable gateway is logged, and the process goes on.
-                WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", VolnyPort());
+                WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", TestData.VolnyPort());
                 new cUpozorneni { PhoneNumber = "777123456", PhoneText = "nedoručeno" }.SendSMSAlert();
                 Assert.Null(SmsLog("nedoručeno"));
             }
@@ -351,39 +349,6 @@ namespace Belmerio.Tests
         private static DataRow SmsLog(string text)
         {
             return cApp.Data.LoadSMSLog().Tables[0].Rows.Cast<DataRow>().FirstOrDefault(r => (string)r["Text"] == text);
-        }
-
-        private static int VolnyPort()
-        {
-            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return port;
-        }
-
-        private static void CekejNaPort(int port)
-        {
-            for (int i = 0; i < 100; i++)
-            {
-                try
-                {
-                    new TcpClient("127.0.0.1", port).Close();
-                    return;
-                }
-                catch (SocketException)
-                {
-                    Thread.Sleep(100);
-                }
-            }
-        }
-
-        private static string ServerPy()
-        {
-            DirectoryInfo d = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-            while (!File.Exists(Path.Combine(d.FullName, "stubs", "server", "server.py")))
-                d = d.Parent;
-            return Path.Combine(d.FullName, "stubs", "server", "server.py");
         }
     }
 }

@@ -92,11 +92,7 @@ namespace Belmerio.Tests
 
         private static string Skalar(string sql)
         {
-            using (SqlCeConnection conn = new SqlCeConnection { ConnectionString = cApp.Data.ConnectionString })
-            {
-                conn.Open();
-                return Convert.ToString(new SqlCeCommand(sql, conn).ExecuteScalar());
-            }
+            return Convert.ToString(TestData.Hodnota(sql));
         }
 
         /// <summary>

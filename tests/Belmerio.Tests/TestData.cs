@@ -1,6 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Data.SqlServerCe;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
 
 namespace Belmerio.Tests
 {
@@ -8,10 +13,24 @@ namespace Belmerio.Tests
     /// Puts stations and programmes into the test database: stations with parameterised SQL (the
     /// app writes them only from a sign-in reply), programmes through the app's own
     /// DataManager.AktualizujTVStanice as the download does. A programme ends on its start day.
+    /// Also reads single values back, and starts the stand-in server on a free port.
     /// </summary>
     public static class TestData
     {
         public static void Sql(string sql, params object[] nameValue)
+        {
+            Prikaz(sql, nameValue, cmd => cmd.ExecuteNonQuery());
+        }
+
+        /// <summary>
+        /// The first column of the first row the query returns (ExecuteScalar).
+        /// </summary>
+        public static object Hodnota(string sql, params object[] nameValue)
+        {
+            return Prikaz(sql, nameValue, cmd => cmd.ExecuteScalar());
+        }
+
+        private static object Prikaz(string sql, object[] nameValue, Func<SqlCeCommand, object> proved)
         {
             SqlCeConnection conn = new SqlCeConnection();
             conn.ConnectionString = cApp.Data.ConnectionString;
@@ -21,12 +40,57 @@ namespace Belmerio.Tests
                 SqlCeCommand cmd = new SqlCeCommand(sql, conn);
                 for (int i = 0; i + 1 < nameValue.Length; i += 2)
                     cmd.Parameters.AddWithValue((string)nameValue[i], nameValue[i + 1]);
-                cmd.ExecuteNonQuery();
+                return proved(cmd);
             }
             finally
             {
                 conn.Close();
             }
+        }
+
+        /// <summary>
+        /// A loopback port nothing listens on (at the time of the call).
+        /// </summary>
+        public static int VolnyPort()
+        {
+            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            return port;
+        }
+
+        /// <summary>
+        /// Starts the stand-in server (stubs/server/server.py) on a free port, serving dataDir, and
+        /// returns once the port answers (up to about 10 s). Its standard error (a line for each
+        /// request) is read asynchronously: handlers added to ErrorDataReceived get it. The caller
+        /// ends the process.
+        /// </summary>
+        public static Process SpustStandIn(string dataDir, out int port)
+        {
+            DirectoryInfo d = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+            while (!File.Exists(Path.Combine(d.FullName, "stubs", "server", "server.py")))
+                d = d.Parent;
+            string script = Path.Combine(d.FullName, "stubs", "server", "server.py");
+            port = VolnyPort();
+            ProcessStartInfo psi = new ProcessStartInfo("python3", "\"" + script + "\" --port " + port + " --data \"" + dataDir + "\"");
+            psi.UseShellExecute = false;
+            psi.RedirectStandardError = true;
+            Process server = Process.Start(psi);
+            server.BeginErrorReadLine();
+            for (int i = 0; i < 100; i++)
+            {
+                try
+                {
+                    new TcpClient("127.0.0.1", port).Close();
+                    break;
+                }
+                catch (SocketException)
+                {
+                    Thread.Sleep(100);
+                }
+            }
+            return server;
         }
 
         /// <summary>

@@ -13,15 +13,6 @@ namespace Belmerio.Tests
     [Collection("app")]
     public class XmltvUpdateTests
     {
-        private static int VolnyPort()
-        {
-            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return port;
-        }
-
         [Fact]
         public void WebServerAnswersXmltvAndStopServerClosesThePort()
         {
@@ -30,7 +21,7 @@ namespace Belmerio.Tests
             DateTime zitra = DateTime.Today.AddDays(1);
             TestData.AddPrograms(TestData.Program(1001, "ČT1", zitra.AddHours(10), 60, "Zprávy", "zpr"),
                                  TestData.Program(1002, "ČT1", DateTime.Today.AddDays(3).AddHours(10), 60, "Pozdě", "zpr"));
-            int port = VolnyPort();
+            int port = TestData.VolnyPort();
 
             plugin.MyWebServer server = new plugin.MyWebServer(port);
             try
@@ -82,21 +73,12 @@ namespace Belmerio.Tests
             string data = Path.Combine(AppFixture.ConfigHome, "standin-update");
             Directory.CreateDirectory(data);
             File.WriteAllText(Path.Combine(data, "setup365.exe"), "nova verze");
-            int port = VolnyPort();
-            string dir = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(dir, "stubs", "server", "server.py")))
-                dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
-            Process server = Process.Start(new ProcessStartInfo("python3", "\"" + Path.Combine(dir, "stubs", "server", "server.py") + "\" --port " + port + " --data \"" + data + "\"") { UseShellExecute = false });
+            int port;
+            Process server = TestData.SpustStandIn(data, out port);
             cKonfiguraceProxy puvodni = cApp.Proxy;
             cApp.Proxy = new cKonfiguraceProxy { isProxy = true, ProxyServerName = "127.0.0.1", ProxyPort = port.ToString() };
             try
             {
-                for (int i = 0; i < 50; i++)
-                {
-                    try { new TcpClient("127.0.0.1", port).Close(); break; }
-                    catch (SocketException) { Thread.Sleep(100); }
-                }
-
                 // the same version: nothing offered
                 File.WriteAllText(Path.Combine(data, "version.txt"), cApp.ApplicationVersion + "\nsetup365.exe\n");
                 AutoUpdate au = new AutoUpdate();
