@@ -33,7 +33,8 @@ is UTF-8; every file is optional, a missing one means "no data"):
                        text of the ERROR-LICENCE refusal (defaults if absent)
   version.txt          line 1 newest version (e.g. 7.2.0), line 2 a file name in
                        DIR served as the update package -> check.php
-  sms_credit.txt       number of SMS the gateway may still send (absent/0: unpaid)
+  sms_credit.txt       number of SMS the gateway may still send (absent/0: unpaid);
+                       an empty SMS (no mobil, no zprava) only asks for the credit
 
 Sign-in (belmerio.php) never succeeds: step 1 gives a fresh 32-char challenge,
 step 2 always answers ERROR-LICENCE. Pictures, logos and type icons are a blank
@@ -204,6 +205,8 @@ def sms(q):
         credit = int(lines[0]) if lines and lines[0].isdigit() else 0
         if credit <= 0:
             return 200, b"ERR-CREDIT"
+        if not q.get("mobil") and not q.get("zprava"):  # an empty SMS asks for the credit
+            return 200, getstring_body("OK\r\n%d SMS\r\n" % credit)
         if not q.get("mobil"):
             return 200, b"ERR-DEST"
         with open(os.path.join(DATA, "sms_credit.txt"), "w") as f:
