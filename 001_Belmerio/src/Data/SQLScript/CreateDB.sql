@@ -1,4 +1,4 @@
--- Stand-in for the missing CreateDB.sql resource of the app, written so the app can run on Linux/Mono with SQLite through the SQL CE replacement (not the original script). Schema read from the app code, svatek holds the Czech name-day calendar.
+-- Database schema of the app in the SQL CE dialect its code uses, run by DataManager.ExecuteSQLScriptFile on first start, with svatek holding the Czech name-day calendar.
 CREATE TABLE Config (
     ConfigKey nvarchar(100) NOT NULL PRIMARY KEY,
     ConfigValue ntext

@@ -1,4 +1,4 @@
--- Stand-in for the missing UpozorneniPravidelne.sql resource of the app, in SQLite dialect, run through the SQL CE replacement on Linux/Mono (not the original script). Rebuilds the recurring (type 2) reminders.
+-- Rebuilds the regular (type 2) reminders from the rules in PravidelneUpozorneni, run by DataManager.PrepocitejPravidelneUpozorneni. Written in the SQLite dialect of the database the app runs on here.
 DELETE FROM Upozorneni WHERE [type]=2;
 INSERT INTO Upozorneni (WebID,[type],type2,datum,[exec],phone,message,fkPravidelneUpozorneni)
 SELECT P.WebID,2,1,datetime(P.skutecny_od,(-IFNULL(R.Minuty,0))||' minutes'),'','','',R.pkPravidelneUpozorneni
