@@ -586,7 +586,7 @@ namespace Belmerio
 						cmd.Parameters["@poznamka"].Value=vnitrniPriznaky[6];
 						cmd.Parameters["@zmena"].Value=Function.String2DateMySql(vnitrniPriznaky[7]);
 						
-						if (cApp.Data.ExistujeKinoProgram(vnitrniPriznaky[0]))
+						if (cApp.Data.ExistujeKinoProgram(vnitrniPriznaky[0], tabulka))
 						{
 							cmd.CommandText="DELETE FROM "+tabulka+"Program WHERE id_web_program=@id_web_program";
 							cmd.ExecuteNonQuery();

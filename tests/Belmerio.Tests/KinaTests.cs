@@ -288,6 +288,9 @@ namespace Belmerio.Tests
         public void TheatreViewListsAndDetailsTheatreData()
         {
             Seed();
+            // a showing downloaded again replaces its row
+            Zpracuj("divadla", false, string.Join(FS, "7001", "201", "8001", Den, Konec, "19.00", "", Den));
+            Assert.Equal(1, Pocet("DivadlaProgram"));
             using (frmKina f = Kina())
             {
                 Pole<ToolStripButton>(f, "btnProgramDivadla").PerformClick();
