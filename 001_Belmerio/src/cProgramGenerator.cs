@@ -971,19 +971,13 @@ namespace Belmerio
         }
 
         /// <summary>
-        /// Načte seznaam tv pořadů které se mají zobrazit
+        /// SQL condition on ProgramTV AS P for a programme-type index (0 and 7: none, ""), the
+        /// mapping the TV page and the search share.
         /// </summary>
-        /// <returns></returns>
-        private List<cPolozkaPoradTV> LoadTVPorady(List<cStaniceTV> stanice)
+        internal static string PodminkaTypu(int index)
         {
-            
-            List<cPolozkaPoradTV> porady = new List<cPolozkaPoradTV>();
-
-            string strStanice = "", where="1=1";
-
-            //filtr typu pořadu
             string typPoradu = "";
-            switch (this.FilterTypeIndex)
+            switch (index)
             {
 
                 case 0: break;
@@ -996,6 +990,22 @@ namespace Belmerio
                 case 7: break;
 
             }
+            return typPoradu;
+        }
+
+        /// <summary>
+        /// Načte seznaam tv pořadů které se mají zobrazit
+        /// </summary>
+        /// <returns></returns>
+        private List<cPolozkaPoradTV> LoadTVPorady(List<cStaniceTV> stanice)
+        {
+            
+            List<cPolozkaPoradTV> porady = new List<cPolozkaPoradTV>();
+
+            string strStanice = "", where="1=1";
+
+            //filtr typu pořadu
+            string typPoradu = PodminkaTypu(this.FilterTypeIndex);
 
             string casOd = "";
             if (!this.FilterMrizka)

@@ -482,8 +482,9 @@ namespace Belmerio.forms.Modules
             cmbDo.Items.Clear();
             foreach (DateTime den in datumy)
             {
-                cmbOd.Items.Add(Function.DenVTydnuToString(den.DayOfWeek) + " - " + den.ToString("d"));
-                cmbDo.Items.Add(Function.DenVTydnuToString(den.DayOfWeek) + " - " + den.ToString("d"));
+                string text = Function.DenVTydnuToString(den.DayOfWeek) + " - " + den.ToString("d");
+                cmbOd.Items.Add(text);
+                cmbDo.Items.Add(text);
             }
             cmbOd.SelectedIndex = cApp.dnyZpet;
             cmbDo.SelectedIndex = cmbDo.Items.Count - 1;
@@ -529,14 +530,10 @@ namespace Belmerio.forms.Modules
                     podminka += " AND (" + text.Substring(4) + ")";
                 }
 
-                switch (parametry.Typ)
+                string typ = cProgramGenerator.PodminkaTypu(parametry.Typ);
+                if (typ.Length > 0)
                 {
-                    case 1: podminka += " AND (P.typ='D')"; break;
-                    case 2: podminka += " AND (P.typ='F' OR P.typ='T' OR P.typ='K' OR P.typ='P' OR P.typ='W' OR P.typ='H')"; break;
-                    case 3: podminka += " AND (P.typ='S')"; break;
-                    case 4: podminka += " AND (P.typ='O')"; break;
-                    case 5: podminka += " AND (P.typ='L')"; break;
-                    case 6: podminka += " AND (P.typ='Z')"; break;
+                    podminka += " AND " + typ;
                 }
 
                 if (cmbVyberStanic.SelectedIndex > 0)
