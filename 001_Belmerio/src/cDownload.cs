@@ -16,20 +16,28 @@ namespace Belmerio
 
         }
 
+        /// <summary>
+        /// A WebClient going through the proxy of the settings when it is on. The proxy port
+        /// comes from a string setting and is converted with Function.StringToInt.
+        /// </summary>
+        static public WebClient NovyWebClient()
+        {
+            WebClient webClient = new WebClient();
+            if (cApp.Proxy.isProxy)
+            {
+                WebProxy proxy = new System.Net.WebProxy(cApp.Proxy.ProxyServerName, Function.StringToInt(cApp.Proxy.ProxyPort));
+                proxy.Credentials = new System.Net.NetworkCredential(cApp.Proxy.ProxyUsername, cApp.Proxy.ProxyPassword);
+                webClient.Proxy = proxy;
+            }
+            return webClient;
+        }
+
         public string GetUrl(string url)
         {
             cApp.Log.AddDebugLevel2(url);
             latestError = "";
             string filename = "";
-            System.Net.WebClient wc = new System.Net.WebClient();
-            // The proxy port comes from a string setting and is converted with
-            // Function.StringToInt.
-            if (cApp.Proxy.isProxy)
-            {
-                WebProxy proxy = new System.Net.WebProxy(cApp.Proxy.ProxyServerName, Function.StringToInt(cApp.Proxy.ProxyPort));
-                proxy.Credentials = new System.Net.NetworkCredential(cApp.Proxy.ProxyUsername, cApp.Proxy.ProxyPassword);
-                wc.Proxy = proxy;
-            }
+            System.Net.WebClient wc = NovyWebClient();
             string s = "";
             try
             {
@@ -52,13 +60,7 @@ namespace Belmerio
         public void GetUrlToFile(string url, string filename)
         {
             latestError = "";
-            WebClient webClient = new WebClient();
-            if (cApp.Proxy.isProxy)
-            {
-                WebProxy proxy = new System.Net.WebProxy(cApp.Proxy.ProxyServerName, Function.StringToInt(cApp.Proxy.ProxyPort));
-                proxy.Credentials = new System.Net.NetworkCredential(cApp.Proxy.ProxyUsername, cApp.Proxy.ProxyPassword);
-                webClient.Proxy = proxy;
-            }
+            WebClient webClient = NovyWebClient();
             try
             {
                 // An old file is deleted first, so after a failed download the old copy is already

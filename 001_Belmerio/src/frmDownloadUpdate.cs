@@ -67,13 +67,7 @@ namespace Belmerio
 
         private void frmDownloadUpdate_Load(object sender, EventArgs e)
         {
-            webClient = new WebClient();
-            if (cApp.Proxy.isProxy)
-            {
-                WebProxy proxy = new System.Net.WebProxy(cApp.Proxy.ProxyServerName, Function.StringToInt(cApp.Proxy.ProxyPort));
-                proxy.Credentials = new System.Net.NetworkCredential(cApp.Proxy.ProxyUsername, cApp.Proxy.ProxyPassword);
-                webClient.Proxy = proxy;
-            }
+            webClient = cDownload.NovyWebClient();
             webClient.DownloadProgressChanged += new DownloadProgressChangedEventHandler(webClient_DownloadProgressChanged);
             webClient.DownloadFileCompleted += new AsyncCompletedEventHandler(webClient_DownloadFileCompleted);
             webClient.DownloadFileAsync(new Uri(DownFilename), PathLocal);
