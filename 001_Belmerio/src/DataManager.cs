@@ -492,13 +492,13 @@ namespace Belmerio {
             string _seznam0 = "";
             string _seznam1 = "";
 
-            // Dates are matched as "d.M." without leading zeros, e.g. 5 March gives "5.3.". Only
-            // the first row goes to today and the second to tomorrow, in pkSvatek order, so if
-            // both rows are for one day they fill both places.
+            // Dates are matched as "d.M." without leading zeros, e.g. 5 March gives "5.3.". The
+            // row whose den is today's goes to today, the other to tomorrow (on 31 December the
+            // 1 January row comes first in pkSvatek order).
             string dat0 = Datum.Day.ToString() + "." + Datum.Month.ToString() + ".";
             string dat1 = datPlus1.Day.ToString() + "." + datPlus1.Month.ToString() + ".";
 
-            string _query = "SELECT jmeno FROM svatek WHERE den='" + dat0 + "' OR den = '" + dat1 + "' ORDER BY pkSvatek";
+            string _query = "SELECT jmeno, den FROM svatek WHERE den='" + dat0 + "' OR den = '" + dat1 + "' ORDER BY pkSvatek";
 
             try {
                 _sql.Open();
@@ -507,14 +507,13 @@ namespace Belmerio {
                 int _index = 0;
 
                 while (_data.Read()) {
-                    if (_index == 0) {
+                    if (_index == 0 && _data.GetString(1) == dat0) {
                         _seznam0 = _data.GetString(0).ToString();
                         _index++;
                     }
 
                     else {
                         _seznam1 = _data.GetString(0).ToString();
-                        break;
                     }
                 }
 

@@ -502,7 +502,9 @@ namespace Belmerio
         }
 
         /// <summary>
-        /// Mirror of NastavDatumOd for the end time. For "22.40", CasDoIn = 22*60+40 = 1360.
+        /// Mirror of NastavDatumOd for the end time. For "22.40", CasDoIn = 22*60+40 = 1360. An end
+        /// earlier than the start is on the next day: "23.00" to "0.30" ends at 0:30 of the day
+        /// after Datum, with CasDoIn 1470.
         /// </summary>
         private void NastavDatumDo()
         {
@@ -515,6 +517,8 @@ namespace Belmerio
 
                 d = d.AddHours(int.Parse(casDoTmp[0]));
                 d = d.AddMinutes(int.Parse(casDoTmp[1]));
+                if (d < skutecny_od)
+                    d = d.AddDays(1);
 
                 skutecny_do = d;
             }
@@ -531,6 +535,8 @@ namespace Belmerio
                 casDoTmp = casDo.Split(casDoChar);
                
                 casDoIn = Function.StringToInt(casDoTmp[0]) * 60 + Function.StringToInt(casDoTmp[1]);
+                if (casDoIn < casOdIn)
+                    casDoIn += 24 * 60;
             }
             catch (Exception ex)
             {

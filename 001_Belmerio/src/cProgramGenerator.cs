@@ -621,7 +621,10 @@ namespace Belmerio
 
         private string LoadStyle()
         {
-
+            // The style of the Vzhled settings (cNastaveniStyluTVprogramu) follows the template's,
+            // so its rules win.
+            if (File.Exists(cApp.PathCSSfilename))
+                return cApp.Template.ProgramStyle + "\r\n" + File.ReadAllText(cApp.PathCSSfilename);
             return cApp.Template.ProgramStyle;
         }
 

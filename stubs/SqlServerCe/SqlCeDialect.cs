@@ -30,6 +30,10 @@ namespace System.Data.SqlServerCe
         private static readonly Regex Identity = new Regex(
             @"\bint\s+IDENTITY\s*\(\s*\d+\s*,\s*\d+\s*\)\s+PRIMARY\s+KEY", Opt);
 
+        // SQL Server Compact's default collation compares text without regard to case; SQLite does
+        // so for columns declared NOCASE (ASCII letters).
+        private static readonly Regex TextColumn = new Regex(@"\b(?:nvarchar\s*\(\s*\d+\s*\)|ntext\b)", Opt);
+
         /// <summary>Path from `DataSource="path"; Password='pw'` (also accepts `Data Source`); the password is dropped.</summary>
         public static string DataSourcePath(string connectionString)
         {
@@ -61,6 +65,8 @@ namespace System.Data.SqlServerCe
 
             sql = DeleteWithoutFrom.Replace(sql, "$1DELETE FROM ");
             sql = Identity.Replace(sql, "INTEGER PRIMARY KEY AUTOINCREMENT");
+            if (sql.IndexOf("CREATE TABLE", StringComparison.OrdinalIgnoreCase) >= 0)
+                sql = TextColumn.Replace(sql, "$0 COLLATE NOCASE");
             return sql;
         }
 

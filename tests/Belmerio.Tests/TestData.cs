@@ -12,7 +12,7 @@ namespace Belmerio.Tests
     /// <summary>
     /// Puts stations and programmes into the test database: stations with parameterised SQL (the
     /// app writes them only from a sign-in reply), programmes through the app's own
-    /// DataManager.AktualizujTVStanice as the download does. A programme ends on its start day.
+    /// DataManager.AktualizujTVStanice as the download does.
     /// Also reads single values back, and starts the stand-in server on a free port.
     /// </summary>
     public static class TestData

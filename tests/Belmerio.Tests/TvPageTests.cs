@@ -24,7 +24,7 @@ namespace Belmerio.Tests
             TestData.AddPrograms(
                 TestData.Program(11, "ČT1", Dnes.AddHours(6), 150, "Dobré ráno", "Z"),
                 TestData.Program(12, "ČT1", Dnes.AddHours(19), 45, "Události", "Z"),
-                TestData.Program(13, "ČT1", Dnes.AddHours(20), 120, "Večerní film", "F"),
+                TestData.Program(13, "ČT1", Dnes.AddHours(20), 120, "Večerní film", "f"),
                 TestData.Program(21, "Nova", Dnes.AddHours(18), 90, "Sportovní noviny", "O"),
                 TestData.Program(22, "Nova", Dnes.AddHours(20.5), 60, "Ulice", "S"),
                 TestData.Program(31, "ČT1", Dnes.AddDays(1).AddHours(8), 30, "Zítřejší zprávy", "Z"),
@@ -68,8 +68,9 @@ namespace Belmerio.Tests
             Assert.Equal(new[] { 31, 32 }, Porady(Page(Dnes.AddDays(1), 1, 0, false)));
         }
 
+        // "Večerní film" has its type code in lower case, which SQL Server Compact matches too.
         [Fact]
-        public void TypeFilterKeepsOnlyThatType()
+        public void TypeFilterKeepsOnlyThatTypeInEitherCase()
         {
             Assert.Equal(new[] { 13 }, Porady(Page(Dnes, 1, 2, false)));
             Assert.Equal(new[] { 11, 12 }, Porady(Page(Dnes, 1, 6, false)));
@@ -79,6 +80,22 @@ namespace Belmerio.Tests
         public void ShowFrom20DropsProgrammesEndedBefore20()
         {
             Assert.Equal(new[] { 13, 22 }, Porady(Page(Dnes, 13, 0, false)));
+        }
+
+        [Fact]
+        public void AProgrammeRunningPastMidnightEndsOnTheNextDay()
+        {
+            TestData.AddPrograms(TestData.Program(14, "ČT1", Dnes.AddHours(23), 90, "Noční film", "F"));
+
+            string html = Page(Dnes, 16, 0, false);
+            Assert.Equal(new[] { 14 }, Porady(html));
+            Assert.Contains("new Array(14,1380, 1470,", html);
+        }
+
+        [Fact]
+        public void NameDayOn31DecemberIsTodaysThenTomorrows()
+        {
+            Assert.Equal(string.Format(cApp.Lang.GetText("fmmMain_DnesMaSvatek"), "Silvestr", "Nový rok"), cApp.Data.GetSvatek(new DateTime(2026, 12, 31)));
         }
 
         [Fact]
