@@ -114,7 +114,7 @@ namespace Belmerio
             requestKey = string.Format(URL_Key, username);
             responseKey = wc.DownloadString(requestKey);
             string authString = this.MD5("externibrana" + responseKey + password + "overeniMD5");
-            requestKey = string.Format(URL_SendMsg, new object[] {username,authString,destination,UrlEncode(message),sendTime.ToString(" yyyy-MM-dd HH:mm:ss"),emailAdviceDelivery,sender});
+            requestKey = string.Format(URL_SendMsg, new object[] {username,authString,UrlEncode(destination),UrlEncode(message),sendTime.ToString(" yyyy-MM-dd HH:mm:ss"),emailAdviceDelivery,sender});
             responseKey = wc.DownloadString(requestKey);
             return ParseReturnValue(responseKey);
         }

@@ -114,13 +114,14 @@ namespace Belmerio {
 
         private void button2_Click(object sender, EventArgs e) {
             this.retValu = 1;
-            // Hide instead of Close keeps the instance alive so the caller can read retValu.
-            this.Hide();
+            // Setting DialogResult ends ShowDialog and keeps the instance, so the caller can read
+            // retValu, and the owner is enabled again.
+            this.DialogResult = DialogResult.OK;
         }
 
         private void btnDellAll_Click(object sender, EventArgs e) {
             this.retValu = 2;
-            this.Hide();
+            this.DialogResult = DialogResult.OK;
         }
     }
 }

@@ -156,9 +156,6 @@ namespace Belmerio.Tests
         public void DayAndTypeNarrowTheProgramme()
         {
             Seed();
-            TestData.Sql("DELETE FROM KinaTypy");
-            TestData.Sql("INSERT INTO KinaTypy (kod,nazev) VALUES ('g','Drama')");
-            TestData.Sql("INSERT INTO KinaTypy (kod,nazev) VALUES ('k','Komedie')");
             using (frmKina f = Kina())
             {
                 Pole<ToolStripComboBox>(f, "item_SelectDatum").SelectedIndex = 1;
@@ -166,11 +163,12 @@ namespace Belmerio.Tests
                 Assert.DoesNotContain(Html("Obecná škola"), Stranka());
 
                 Pole<ToolStripComboBox>(f, "item_SelectDatum").SelectedIndex = 0;
-                Pole<ToolStripComboBox>(f, "item_selectTypFilmu").SelectedIndex = 1;
+                // the types the new database holds
+                ToolStripComboBox typ = Pole<ToolStripComboBox>(f, "item_selectTypFilmu");
+                typ.SelectedIndex = typ.Items.IndexOf(cApp.Lang.GetText("kina_typy_g"));
                 Assert.Contains(Html("Obecná škola"), Stranka());
                 Assert.DoesNotContain(Html("Pelíšky"), Stranka());
             }
-            TestData.Sql("DELETE FROM KinaTypy");
         }
 
         [Fact]

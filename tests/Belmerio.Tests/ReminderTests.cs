@@ -218,8 +218,14 @@ namespace Belmerio.Tests
             Assert.False(cApp.Data.UpozorneniExistIDPorad(504));
             Assert.Equal(Zitra(19, 0).AddMinutes(-cApp.UpozorneniPredem), cApp.Data.LoadSeznamUpozorneniProPorad(501)[0].Date);
 
-            // The bell on one of them: keep the rule, but not for this programme.
+            // The bell on one of them: keep the rule, but not for this programme; the main
+            // window takes clicks again.
+            frmMain hlavni = new frmMain();
+            hlavni.Show();
             Answer(() => new WebScriptManager().ProgramUpozorneni("502"), d => Find<Button>(d, "btnDelCurr").PerformClick());
+            bool povoleno = hlavni.Enabled;
+            hlavni.Close();
+            Assert.True(povoleno);
             Assert.Equal(new[] { 501 }, SPravidelnym());
 
             // The rules list: its row, and "X" deletes the rule with its reminders.
@@ -264,6 +270,11 @@ namespace Belmerio.Tests
                 }
                 Assert.Equal("777123456", zaznam["Phone"]);
                 Assert.Equal("ErrorCredit", zaznam["status"]);
+
+                // With credit, the number arrives as it was written, its "+" included.
+                File.WriteAllText(Path.Combine(data, "sms_credit.txt"), "5\n");
+                new cUpozorneni { PhoneNumber = "+420777123456", PhoneText = "zaplaceno" }.SendSMSAlert();
+                Assert.Equal("+420777123456", SmsLog("zaplaceno")["LastDestination"]);
 
                 // An unreachable gateway is logged, and the process goes on.
                 WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", TestData.VolnyPort());

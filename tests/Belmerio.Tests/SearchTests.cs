@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Belmerio.forms.Modules;
@@ -201,6 +202,23 @@ namespace Belmerio.Tests
                 }
                 Assert.Equal(new[] { 1, 1, 1, 0 }, PocetPravidelnych());
                 cApp.Data.ConfigSet("pravidelne_minut_predem", "10");
+            }
+        }
+
+        [Fact]
+        public void TheRemindersLinkOpensTheListOfRules()
+        {
+            using (frmMain f = Priprav())
+            {
+                TestData.Sql("INSERT INTO PravidelneUpozorneni (SearchText,InName,InInfo1,InInfo2,ChcVlastni,typPoradu,IndexStanice,stanice,Minuty) VALUES ('Poirot',1,0,0,0,0,0,'',10)");
+                f.Show();
+                f.btnProgramHledej_Click(null, EventArgs.Empty);
+                LinkLabel link = (LinkLabel)f.refHledej.panelModule.Controls.Find("linkUpozorneni", true)[0];
+                Vyvolej(link, "OnLinkClicked", new LinkLabelLinkClickedEventArgs(link.Links[0]));
+
+                Assert.True(f.Controls.Find("panelUpozorneni", true)[0].Visible);
+                DataGridView pravidla = (DataGridView)f.Controls.Find("gridUpozorneni", true)[0];
+                Assert.Equal("Poirot", Assert.Single(pravidla.Rows.Cast<DataGridViewRow>()).Cells["SearchText"].Value);
             }
         }
 

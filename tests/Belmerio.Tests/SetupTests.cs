@@ -155,6 +155,7 @@ namespace Belmerio.Tests
             Assert.Equal("25", cApp.Data.ConfigGet("pravidelne_minut_predem", "10"));
             Assert.Equal("czech.xml", cApp.Data.ConfigGet("lang_file"));
             Assert.Contains("background-color: #123456", File.ReadAllText(cApp.PathCSSfilename));
+            Assert.Contains("body { background-color: #123456; }", new cProgramGenerator().TV_GenerateHTMLStandart());
         }
 
         [Fact]
@@ -304,6 +305,37 @@ namespace Belmerio.Tests
             Assert.Equal("dorucenky@example.cz", cApp.Data.ConfigGet("SMS_email"));
             Assert.Equal("5001", Skalar("SELECT WebID FROM Upozorneni WHERE [type]=1"));
             Assert.Equal("Zprávy 15", Skalar("SELECT SearchText || ' ' || Minuty FROM PravidelneUpozorneni"));
+        }
+
+        [Fact]
+        public void ImportingAFileThatIsNotXmlSaysSoAndTheProgramGoesOn()
+        {
+            string soubor = Path.Combine(AppFixture.ConfigHome, "neni.xml");
+            File.WriteAllText(soubor, "toto není XML");
+            string zprava = null;
+            // The file dialog gets the file's name and Open; the message box is read and closed.
+            Timer t = new Timer();
+            t.Interval = 100;
+            t.Tick += delegate
+            {
+                Form modal = new System.Collections.ArrayList(Application.OpenForms).Cast<Form>().FirstOrDefault(f => f.Modal);
+                ComboBox jmeno = modal == null ? null : modal.Controls.OfType<ComboBox>().FirstOrDefault(c => c.Text == "");
+                if (jmeno != null)
+                {
+                    jmeno.Text = soubor;
+                    modal.Controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
+                }
+                else if (modal != null)
+                {
+                    zprava = (string)modal.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(modal);
+                    modal.Close();
+                }
+            };
+            t.Start();
+            try { Klik("btnImport"); }
+            finally { t.Dispose(); }
+
+            Assert.Equal(cApp.Lang.GetText("config_restore_err"), zprava);
         }
     }
 }

@@ -1,4 +1,4 @@
--- Database schema of the app in the SQL CE dialect its code uses, run by DataManager.ExecuteSQLScriptFile on first start, with svatek holding the Czech name-day calendar.
+-- Database schema of the app in the SQL CE dialect its code uses, run by DataManager.ExecuteSQLScriptFile on first start, with svatek holding the Czech name-day calendar and KinaTypy / DivadlaTypy the type codes whose texts the language file holds (kina_typy_*, divadla_typy_*).
 CREATE TABLE Config (
     ConfigKey nvarchar(100) NOT NULL PRIMARY KEY,
     ConfigValue ntext
@@ -595,3 +595,36 @@ INSERT INTO svatek (den,jmeno) VALUES ('28.12.','Bohumila');
 INSERT INTO svatek (den,jmeno) VALUES ('29.12.','Judita');
 INSERT INTO svatek (den,jmeno) VALUES ('30.12.','David');
 INSERT INTO svatek (den,jmeno) VALUES ('31.12.','Silvestr');
+INSERT INTO KinaTypy (kod,nazev) VALUES ('a','Akční');
+INSERT INTO KinaTypy (kod,nazev) VALUES ('b','Životopisný');
+INSERT INTO KinaTypy (kod,nazev) VALUES ('c','Krimi');
+INSERT INTO KinaTypy (kod,nazev) VALUES ('d','Dokumentární');
+INSERT INTO KinaTypy (kod,nazev) VALUES ('e','Dobrodružný');
+INSERT INTO KinaTypy (kod,nazev) VALUES ('f','Fantasy');
+INSERT INTO KinaTypy (kod,nazev) VALUES ('g','Drama');
+INSERT INTO KinaTypy (kod,nazev) VALUES ('h','Horor');
+INSERT INTO KinaTypy (kod,nazev) VALUES ('i','Historický');
+INSERT INTO KinaTypy (kod,nazev) VALUES ('j','Hudební');
+INSERT INTO KinaTypy (kod,nazev) VALUES ('k','Komedie');
+INSERT INTO KinaTypy (kod,nazev) VALUES ('m','Muzikál');
+INSERT INTO KinaTypy (kod,nazev) VALUES ('n','Animovaný');
+INSERT INTO KinaTypy (kod,nazev) VALUES ('o','Romantický');
+INSERT INTO KinaTypy (kod,nazev) VALUES ('p','Pohádka');
+INSERT INTO KinaTypy (kod,nazev) VALUES ('r','Rodinný');
+INSERT INTO KinaTypy (kod,nazev) VALUES ('s','Sci-fi');
+INSERT INTO KinaTypy (kod,nazev) VALUES ('t','Thriller');
+INSERT INTO KinaTypy (kod,nazev) VALUES ('v','Válečný');
+INSERT INTO KinaTypy (kod,nazev) VALUES ('w','Western');
+INSERT INTO DivadlaTypy (kod,nazev) VALUES ('a','Alternativní divadlo');
+INSERT INTO DivadlaTypy (kod,nazev) VALUES ('b','Balet');
+INSERT INTO DivadlaTypy (kod,nazev) VALUES ('c','Činohra');
+INSERT INTO DivadlaTypy (kod,nazev) VALUES ('d','Pro děti');
+INSERT INTO DivadlaTypy (kod,nazev) VALUES ('j','Koncert');
+INSERT INTO DivadlaTypy (kod,nazev) VALUES ('k','Komedie');
+INSERT INTO DivadlaTypy (kod,nazev) VALUES ('l','Loutkové divadlo');
+INSERT INTO DivadlaTypy (kod,nazev) VALUES ('m','Muzikál');
+INSERT INTO DivadlaTypy (kod,nazev) VALUES ('n','Pantomima');
+INSERT INTO DivadlaTypy (kod,nazev) VALUES ('o','Opera');
+INSERT INTO DivadlaTypy (kod,nazev) VALUES ('r','Opereta');
+INSERT INTO DivadlaTypy (kod,nazev) VALUES ('s','Kabaret');
+INSERT INTO DivadlaTypy (kod,nazev) VALUES ('t','Tanec');

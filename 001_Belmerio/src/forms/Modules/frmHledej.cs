@@ -34,6 +34,7 @@ namespace Belmerio.forms.Modules
         private Label labCas;
         private Label labDatum;
         private Label labNalezeno;
+        private LinkLabel linkUpozorneni;
         private Button btnHledej;
         private Button btnUlozitPravidlo;
         private DataGridView dataGridViewHledej;
@@ -88,6 +89,7 @@ namespace Belmerio.forms.Modules
             this.btnHledej = new System.Windows.Forms.Button();
             this.btnUlozitPravidlo = new System.Windows.Forms.Button();
             this.labNalezeno = new System.Windows.Forms.Label();
+            this.linkUpozorneni = new System.Windows.Forms.LinkLabel();
             this.dataGridViewHledej = new System.Windows.Forms.DataGridView();
             this.datum = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.cas = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -106,6 +108,7 @@ namespace Belmerio.forms.Modules
             this.panelModule.Controls.Add(this.btnHledej);
             this.panelModule.Controls.Add(this.btnUlozitPravidlo);
             this.panelModule.Controls.Add(this.labNalezeno);
+            this.panelModule.Controls.Add(this.linkUpozorneni);
             this.panelModule.Controls.Add(this.dataGridViewHledej);
             this.panelModule.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F);
             this.panelModule.Size = new System.Drawing.Size(950, 583);
@@ -329,6 +332,17 @@ namespace Belmerio.forms.Modules
             this.labNalezeno.Size = new System.Drawing.Size(0, 13);
             this.labNalezeno.TabIndex = 3;
             // 
+            // linkUpozorneni
+            // 
+            this.linkUpozorneni.AutoSize = true;
+            this.linkUpozorneni.Location = new System.Drawing.Point(600, 182);
+            this.linkUpozorneni.Name = "linkUpozorneni";
+            this.linkUpozorneni.Size = new System.Drawing.Size(62, 13);
+            this.linkUpozorneni.TabIndex = 5;
+            this.linkUpozorneni.TabStop = true;
+            this.linkUpozorneni.Text = "Upozornění";
+            this.linkUpozorneni.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkUpozorneni_LinkClicked);
+            // 
             // dataGridViewHledej
             // 
             this.dataGridViewHledej.AllowUserToAddRows = false;
@@ -433,6 +447,7 @@ namespace Belmerio.forms.Modules
             nazev.HeaderText = cApp.Lang.GetText("frmHledej_grid_nazev");
             upozornit.HeaderText = cApp.Lang.GetText("menu_btn_pozor");
             upozornit.Text = cApp.Lang.GetText("detail_bt_upozornit");
+            linkUpozorneni.Text = cApp.Lang.GetText("menu_btn_pozor");
         }
 
         public frmHledej(frmMain main)
@@ -721,6 +736,14 @@ namespace Belmerio.forms.Modules
             // The results are listed again, so the newly reminded programmes show in red.
             Hledej(false);
             labNalezeno.Text = cApp.Lang.GetText("frmHledej_pravidlo_ulozeno");
+        }
+
+        /// <summary>
+        /// To the list of reminders and regular-reminder rules, whose "new" link leads back here.
+        /// </summary>
+        private void linkUpozorneni_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            RefMain.btnProgramUpozorneni_Click(sender, e);
         }
     }
 }

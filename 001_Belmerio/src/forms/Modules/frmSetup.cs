@@ -445,7 +445,17 @@ namespace Belmerio.forms.Modules
             if (dlg.ShowDialog() == DialogResult.OK)
             {
                 XmlDataDocument xml = new XmlDataDocument();
-                xml.Load(dlg.FileName);
+                try
+                {
+                    xml.Load(dlg.FileName);
+                }
+                catch (Exception ex)
+                {
+                    // Not a settings export: reported as ImportConfiguration reports a failed restore.
+                    cApp.ErrLog.AddLog(new ErrorHandler(ex).GetErrorText());
+                    MessageBox.Show(cApp.Lang.GetText("config_restore_err"));
+                    return;
+                }
                 cApp.Data.ImportConfiguration(xml, true);
                 PanelLoad();
                 Uloz();
