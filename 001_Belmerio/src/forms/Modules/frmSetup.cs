@@ -451,7 +451,7 @@ namespace Belmerio.forms.Modules
                 }
                 catch (Exception ex)
                 {
-                    // Not a settings export: reported as ImportConfiguration reports a failed restore.
+                    // A file that is not XML is reported as ImportConfiguration reports a failed restore.
                     cApp.ErrLog.AddLog(new ErrorHandler(ex).GetErrorText());
                     MessageBox.Show(cApp.Lang.GetText("config_restore_err"));
                     return;
