@@ -846,7 +846,7 @@ namespace Belmerio
                         {
                             // Image.FromFile keeps the file locked while the image is in use, so
                             // type icons, pictures and logos stay locked while the form is open.
-                            picTyp.Image = Image.FromFile(img);
+                            picTyp.Image = Image.FromFile(img.Replace('\\', Path.DirectorySeparatorChar));
                             labInfoTyp.Visible = true;
                         }
                         catch (Exception ex)
@@ -870,7 +870,7 @@ namespace Belmerio
                     {
                         try
                         {
-                            picObr.Image = Image.FromFile(cApp.PathDataFolder + "pictures\\" + Porad.Obr1);
+                            picObr.Image = Image.FromFile((cApp.PathDataFolder + "pictures\\" + Porad.Obr1).Replace('\\', Path.DirectorySeparatorChar));
                         }
                         catch (Exception ex)
                         {
@@ -890,7 +890,7 @@ namespace Belmerio
                 {
                     try
                     {
-                        picLogo.Image = Image.FromFile(cApp.PathDataFolder + "loga_tv\\" + logotv);
+                        picLogo.Image = Image.FromFile((cApp.PathDataFolder + "loga_tv\\" + logotv).Replace('\\', Path.DirectorySeparatorChar));
                     }
                     catch (Exception ex)
                     {

@@ -1313,7 +1313,7 @@ namespace Belmerio
             {
                 try
                 {
-                    picBublinaTyp.Image = Image.FromFile(path);
+                    picBublinaTyp.Image = Image.FromFile(path.Replace('\\', Path.DirectorySeparatorChar));
                 }
                 catch (Exception ez)
                 {
@@ -1329,7 +1329,7 @@ namespace Belmerio
                 {
                     try
                     {
-                        picLogo.Image = Image.FromFile(cApp.PathDataFolder + "loga_tv\\" + stanice.Logo);
+                        picLogo.Image = Image.FromFile((cApp.PathDataFolder + "loga_tv\\" + stanice.Logo).Replace('\\', Path.DirectorySeparatorChar));
                     }
                     catch (Exception ez)
                     {

@@ -326,7 +326,7 @@ namespace Belmerio {
             // leaves the picture as it was.
             if (File.Exists(cApp.PathDataFolder + @"loga_tv\" + logo)) {
                 try {
-                    picLogo.Image = System.Drawing.Image.FromFile(cApp.PathDataFolder + "loga_tv\\" + logo);
+                    picLogo.Image = System.Drawing.Image.FromFile((cApp.PathDataFolder + "loga_tv\\" + logo).Replace('\\', Path.DirectorySeparatorChar));
                 } catch (Exception exc) {
                     cApp.ErrLog.AddLog(new ErrorHandler(exc).GetErrorText());
                 }

@@ -30,6 +30,7 @@ namespace Belmerio.Tests
             cPolozkaPoradTV pelisky = TestData.Program(503, "ČT1", Zitra(20, 0), 90, "Pelíšky", "F");
             pelisky.NazevOriginal = "Cosy Dens";
             pelisky.STDZ = "R";
+            pelisky.Obr1 = "p503.png";
             pelisky.Odkazy.Add(new cPoradOdkaz("recenze", "http://www.example.cz/recenze/503"));
             TestData.AddPrograms(
                 TestData.Program(501, "ČT1", Zitra(19, 0), 30, "Zprávy", "Z"),
@@ -42,6 +43,9 @@ namespace Belmerio.Tests
         public void DetailWindowShowsTheProgrammeOnceWithItsData()
         {
             cApp.Data.ConfigSet("detail_display_original", "1");
+            Directory.CreateDirectory(cApp.PathDataFolder + "pictures");
+            using (FileStream obr = File.Create(cApp.PathDataFolder + "pictures/p503.png"))
+                new System.Drawing.Bitmap(4, 4).Save(obr, System.Drawing.Imaging.ImageFormat.Png);
             try
             {
                 cApp.ProgramDetail("503");
@@ -55,6 +59,8 @@ namespace Belmerio.Tests
                 Assert.Equal(string.Format(cApp.Lang.GetText("frmDetail_hodnoceni_popi_x_z_10"), "5"), Find<Label>(detail, "labHodnoceni").Text);
                 Assert.Equal(cApp.Lang.GetText("porad_typ_repriza") + "\r\n", Find<Label>(detail, "labSTDZ").Text);
                 Assert.Equal("Recenze", Find<Panel>(detail, "panelLinks").Controls[0].Text);
+                Assert.NotNull(Find<PictureBox>(detail, "picObr").Image);
+                Assert.NotNull(Find<PictureBox>(detail, "picTyp").Image);
 
                 detail.Close();
                 Assert.DoesNotContain(detail, cApp.otevreneDetaily);
