@@ -100,7 +100,7 @@ namespace Belmerio
                 if (process.Id != current.Id)
                 {                    
                     //Check if the path is the same
-                    if(Assembly.GetExecutingAssembly().Location.Replace("/", "\\") == current.MainModule.FileName)
+                    if(Assembly.GetExecutingAssembly().Location.Replace("/", "\\") == process.MainModule.FileName)
                     {                        
                         return process;
                     }

@@ -248,8 +248,8 @@ namespace Belmerio {
                     object _scalar = null;
 
                     // Steps a version-3 database up to 4 by adding the column, then reads the
-                    // version again. A failed upgrade is only logged, so the version stays 3 and
-                    // the loop repeats.
+                    // version again. A failed upgrade is logged and ends the loop, so the version
+                    // check below stops the program.
                     while (true) {
                         _cmdVerze = new System.Data.OleDb.OleDbCommand(_sqlVerze, cApp.Data.myConn);
                         _scalar = _cmdVerze.ExecuteScalar();
@@ -264,6 +264,7 @@ namespace Belmerio {
 
                             catch (System.Exception ex) {
                                 cApp.Log.AddLog(new ErrorHandler(ex).GetErrorText());
+                                break;
                             }
                         }
 
@@ -1165,6 +1166,10 @@ namespace Belmerio {
                 cApp.ErrLog.AddLog(new ErrorHandler(ex).GetErrorText("Chyba načtení tabulk radia stanic"));
             }
 
+            finally {
+                _sql.CloseConnection();
+            }
+
             return false;
         }
 
@@ -1203,9 +1208,8 @@ namespace Belmerio {
                     if ((int)_cmd.ExecuteScalar() > 0) {
                         _sql = "UPDATE program_ra SET casOd=@casOd,casDo=@casDo,tv=@tv,nazev=@nazev,info1=@info1,info2=@info2,obr1=@obr1,obr2=@obr2,link=@link,typ=@typ,datum=@datum,skutecny_od=@skutecny_od,skutecny_do=@skutecny_do "
                            + " WHERE id_web=@id_web";
+                        // OleDb binds by position, so @id_web of the WHERE is added last.
                         _cmd = new System.Data.OleDb.OleDbCommand(_sql, myConn);
-                        _cmd.Parameters.Add("@id_web", System.Data.OleDb.OleDbType.BigInt);
-                        _cmd.Parameters["@id_web"].Value = porad.Id;
                         _cmd.Parameters.Add("@casOd", System.Data.OleDb.OleDbType.VarChar);
                         _cmd.Parameters["@casOd"].Value = porad.CasOd;
                         _cmd.Parameters.Add("@casDo", System.Data.OleDb.OleDbType.VarChar);
@@ -1232,6 +1236,8 @@ namespace Belmerio {
                         _cmd.Parameters["@skutecny_od"].Value = porad.SkutecnyOd;
                         _cmd.Parameters.Add("@skutecny_do", System.Data.OleDb.OleDbType.Date);
                         _cmd.Parameters["@skutecny_do"].Value = porad.SkutecnyDo;
+                        _cmd.Parameters.Add("@id_web", System.Data.OleDb.OleDbType.BigInt);
+                        _cmd.Parameters["@id_web"].Value = porad.Id;
                         _cmd.ExecuteScalar();
                     }
 

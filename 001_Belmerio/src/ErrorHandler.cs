@@ -43,9 +43,8 @@ namespace Belmerio
             for (int i = 0; i < cmd.Parameters.Count; i++)
             {
                 s = s + ">" + cmd.Parameters[i].ParameterName + " [" + cmd.Parameters[i].OleDbType.ToString() + "] value:\r\n";
-                // Value.ToString() is called directly, so a parameter whose Value is null cannot
-                // be listed.
-                s = s + cmd.Parameters[i].Value.ToString() + "\r\n";
+                // A parameter whose Value is null is listed as an empty line.
+                s = s + Convert.ToString(cmd.Parameters[i].Value) + "\r\n";
             }
             s = s + "--------------------------------------------------\r\n";
             return s;

@@ -129,21 +129,21 @@ namespace Belmerio
             if (stav.Equals("provadim_autorizaci")) zprava = cApp.Lang.GetText("stav_provadim_autorizaci");
             if (stav.Equals("autorizace_ok")) zprava = cApp.Lang.GetText("stav_autorizace_ok");
             if (stav.Equals("autorizace_err_idh")) zprava = cApp.Lang.GetText("error_idh_1");
-            if (stav.Equals("autorizace_err_idh")) zprava = cApp.Lang.GetText("stav_autorizace_chyba_err_klic");
+            if (stav.Equals("autorizace_chyba_err_klic")) zprava = cApp.Lang.GetText("stav_autorizace_chyba_err_klic");
             if (stav.Equals("hledam_chybejici_data")) zprava = cApp.Lang.GetText("stav_hledam_chybejici_data");
             if (stav.Equals("chyba_spojeni_ze_serverem")) zprava = cApp.Lang.GetText("stav_chyba_spojeni_ze_serverem");
             if (stav.Equals("stahuji_kina_start")) zprava = cApp.Lang.GetText("stav_stahuji_kina_start");
             if (stav.Equals("stahuji_kina_konec")) zprava = cApp.Lang.GetText("stav_stahuji_kina_konec");
             if (stav.Equals("stahuji_divadla_start")) zprava = cApp.Lang.GetText("stav_stahuji_divadla_start");
             if (stav.Equals("stahuji_divadla_konec")) zprava = cApp.Lang.GetText("stav_stahuji_divadla_konec");
-            if (stav.Equals("stahuji_tv_pouze")) zprava = cApp.Lang.GetText("stav_stahuji_tv_pouze");
-            if (stav.Equals("stav_stahuji_tv_pouze_ok")) zprava = "";
             if (stav.Equals("stahuji_pouze_err")) zprava = cApp.Lang.GetText("stav_stahuji_pouze_err");
             if (stav.Equals("stahuji_obrazky_start")) zprava = cApp.Lang.GetText("stav_stahuji_obrazky_start");
             if (stav.Equals("stahuji_obrazky_stop")) zprava = "";
 
             if (stav.IndexOf("stahuji_tv_") > -1) zprava = cApp.Lang.GetText("stav_stahuji_tv") + stav.Substring(11);
             if (stav.IndexOf("zpracovavam_tv_") > -1) zprava = cApp.Lang.GetText("stav_zpracovavam_tv") + stav.Substring(15);
+            if (stav.Equals("stahuji_tv_pouze")) zprava = cApp.Lang.GetText("stav_stahuji_tv_pouze");
+            if (stav.Equals("stav_stahuji_tv_pouze_ok")) zprava = "";
             if (stav.Equals("stahuji_tv_ok")) zprava = "";
             if (stav.Equals("stahuji_tv_err")) zprava = cApp.Lang.GetText("stav_stahuji_tv_err");
 
@@ -244,7 +244,7 @@ namespace Belmerio
                         diff = System.Convert.ToDouble(TS.TotalDays / 365);
                         break;
                     case "q":
-                        diff = System.Convert.ToDouble(TS.TotalDays / 365 / 4);
+                        diff = System.Convert.ToDouble(TS.TotalDays / 365 * 4);
                         break;
                     default:
                         diff = System.Convert.ToDouble(TS.TotalDays); 

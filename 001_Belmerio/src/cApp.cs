@@ -156,8 +156,9 @@ namespace Belmerio
             }
             set
             {
-                // The lock is taken on the current list object, so this throws if the list is
-                // still null; the getter has to have run first.
+                // Same pattern as ReloadKulturniZarizeni: a first assignment, with no list to
+                // lock yet, is made without the lock.
+                if (kulturniZarizeni == null) { kulturniZarizeni = value; return; }
                 lock (kulturniZarizeni)
                 {
                     kulturniZarizeni = value;
@@ -178,8 +179,9 @@ namespace Belmerio
             }
             set
             {
-                // The lock is taken on the current list object, so this throws if the list is
-                // still null; read StaniceTV before assigning it.
+                // Same pattern as ReloadStaniceTV: a first assignment, with no list to lock yet,
+                // is made without the lock.
+                if (staniceTV == null) { staniceTV = value; return; }
                 lock (staniceTV)
                 {
                     staniceTV = value;
@@ -317,8 +319,9 @@ namespace Belmerio
 
             if (!ri.Success)
             {
-                // Lang has not been loaded yet at this point, so the text for this message depends
-                // on the resource's state before LoadFile.
+                // Lang has not been loaded yet at this point, so the default language file is
+                // loaded for this message.
+                Lang.LoadFile(PathLanguageDir + "czech.xml");
                 MessageBox.Show(Lang.GetText("error_databaze"), title, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 Environment.Exit(-1);
                 Application.Exit();
@@ -337,9 +340,9 @@ namespace Belmerio
             // Stored value, clamped below to 0..14; an out-of-range value becomes 14.
             dnyDopredu = Function.StringToInt(Data.ConfigGet("datum_dopredu", "14"));
 
-            // Default "14" is above the allowed maximum and is clamped to 5 below; for example, a
-            // stored value of 7 also becomes 5.
-            dnyZpet = Function.StringToInt(Data.ConfigGet("datum_zpet", "14"));
+            // Default 2, as the field; a stored value above 5, for example 7, is clamped to 5
+            // below.
+            dnyZpet = Function.StringToInt(Data.ConfigGet("datum_zpet", "2"));
             if (dnyDopredu > 14 || dnyDopredu < 0)
                 dnyDopredu = 14;
 

@@ -99,12 +99,12 @@ namespace Belmerio
 			StahniDataTVStanicPouze(seznamStanicePouze);
 
 			//stahuje kina a divadla
-			if ((cApp.VynutitStazeniKultury && cApp.ConfStahovatKina)||(cApp.ConfLastDownloadKina.AddHours(24)<DateTime.Now))
+			if (cApp.ConfStahovatKina && (cApp.VynutitStazeniKultury||(cApp.ConfLastDownloadKina.AddHours(24)<DateTime.Now)))
 			{
 				StahniProgramKultura("kina");	
 			}
 			
-			if ((cApp.VynutitStazeniKultury && cApp.ConfStahovatDivadla)||(cApp.ConfLastDownloadDivadla.AddHours(24)<DateTime.Now))
+			if (cApp.ConfStahovatDivadla && (cApp.VynutitStazeniKultury||(cApp.ConfLastDownloadDivadla.AddHours(24)<DateTime.Now)))
 			{
 				StahniProgramKultura("divadla");
 			}
@@ -219,10 +219,16 @@ namespace Belmerio
 			}
 		
 			SqlString s=new SqlString();
-			s.Open();
-			SqlCeCommand cmd=new SqlCeCommand("DELETE FROM "+tabulka+"program WHERE datum_do < GETDATE()",s.Conn);
-			cmd.ExecuteNonQuery();
-			s.CloseConnection();
+			try
+			{
+				s.Open();
+				SqlCeCommand cmd=new SqlCeCommand("DELETE FROM "+tabulka+"program WHERE datum_do < GETDATE()",s.Conn);
+				cmd.ExecuteNonQuery();
+			}
+			finally
+			{
+				s.CloseConnection();
+			}
 		}
 		private string upravna255(string t)
 		{
@@ -265,7 +271,7 @@ namespace Belmerio
 			}
 			//Aktualizace licence
 			cApp.posledniKlic=str.Substring(0,32);
-			str=str.Substring(34);
+			str=str.Length>34?str.Substring(34):"";
 			//Aktualizace klφΦe
 
 			char c1=(char)19;
@@ -374,7 +380,7 @@ namespace Belmerio
 						}
 													
 	
-						if (vnitrniPriznaky.Length>21) seznamodkazu=vnitrniPriznaky[21];
+						seznamodkazu=vnitrniPriznaky.Length>21?vnitrniPriznaky[21]:"";
 						
 					}
 
@@ -459,7 +465,7 @@ namespace Belmerio
 						}	
 					}
 					}
-					catch(System.Data.OleDb.OleDbException exx)
+					catch(Exception exx)
 					{
 						cApp.ErrLog.AddLog((new ErrorHandler(exx)).GetErrorText("tabulka>"+tabulka));
 					}
@@ -544,7 +550,7 @@ namespace Belmerio
 			}
 			//Aktualizace licence
 			cApp.posledniKlic=str.Substring(0,32);
-			str=str.Substring(34);
+			str=str.Length>34?str.Substring(34):"";
 			//Aktualizace klφΦe
 
 			char c1=(char)19;
@@ -601,9 +607,10 @@ namespace Belmerio
 					}
 				}
 			}
-			catch(Exception)
+			catch(Exception ex)
 			{
-				
+				cApp.ErrLog.AddLog ("Nelze zapsat KULTURNI program >"+ex.Message);
+				return false;
 			}
 			finally
 			{
@@ -893,7 +900,7 @@ namespace Belmerio
 
 
 			//naΦtenν souboru je zde, aby se pak smazal
-			string str=null;
+			string str="";
 			try
 			{
 				//naΦtu obsah souboru
@@ -984,7 +991,7 @@ namespace Belmerio
 
 
 			//naΦtenν souboru je zde, aby se pak smazal
-			string str=null;
+			string str="";
 			try
 			{
 				//naΦtu obsah souboru

@@ -54,6 +54,10 @@ namespace Belmerio
                 cApp.Log.AddDebugLevel2(new ErrorHandler(e).GetErrorText("Nelze stáhnout soubor -  " + filename));
                 return "";
             }
+            finally
+            {
+                wc.Dispose();
+            }
             return s;
         }
 
@@ -70,9 +74,6 @@ namespace Belmerio
                     File.Delete(filename);
                 }
                 webClient.DownloadFile(url, filename);
-                // Dispose runs only on success; after an error the client is left for the garbage
-                // collector.
-                webClient.Dispose();
             }
             catch (System.Net.WebException e)
             {
@@ -80,6 +81,10 @@ namespace Belmerio
                 // cApp.Lang.
                 latestError = cApp.Lang.GetText("web_" + e.Status.ToString());
                 cApp.ErrLog.AddLog(new ErrorHandler(e).GetErrorText("Nelze stáhnout soubor -  " + url));
+            }
+            finally
+            {
+                webClient.Dispose();
             }
 
         }

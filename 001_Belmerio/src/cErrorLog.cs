@@ -82,11 +82,11 @@ namespace Belmerio
         {
             if (isDebug && !IsDebug) { return; }
             // An empty or null name falls back to a file in the startup folder, and the fallback
-            // is stored, so later calls reuse it. StartupPath has no trailing separator, so the
-            // file name is joined straight onto the folder name.
+            // is stored, so later calls reuse it. StartupPath has no trailing separator, so
+            // Path.Combine adds one.
             if (logFileName == "" || logFileName == null)
             {
-                logFileName = System.Windows.Forms.Application.StartupPath + "logfile.log";
+                logFileName = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "logfile.log");
             }
             try
             {

@@ -41,8 +41,8 @@ namespace Belmerio
                 }
                 
                 sb.Append("<img src='" + cApp.PathDataFolder + "loga_tv\\" + st.Logo + "' class='logo' />");
+                sb.Append("</div>");//header
             }
-            sb.Append("</div>");//header
 
             sb.Append("<div class='content' id='"+idContent+"'>");
 

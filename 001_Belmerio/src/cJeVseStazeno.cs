@@ -23,8 +23,8 @@ namespace Belmerio
             return JeVseStazenoProdatumTV(datum, null);
         }
         /// <summary>
-        /// pouzeStanice, when given, receives one entry per enabled station with no listings on
-        /// datum; a null list skips that check.
+        /// pouzeStanice, when given, receives one entry per enabled, displayed station with no
+        /// listings on datum; a null list skips that check.
         /// </summary>
         public bool JeVseStazenoProdatumTV(DateTime datum, List<cStanicePouze> pouzeStanice)
         {
@@ -59,7 +59,7 @@ namespace Belmerio
                 {
                     if (pouzeStanice != null)
                     {
-                        var seznam = cApp.StaniceTV.FindAll((cStaniceTV _st) => { return _st.Enabled; });
+                        var seznam = cApp.StaniceTV.FindAll((cStaniceTV _st) => { return _st.Enabled && _st.Display; });
                         foreach (var stanice in seznam)
                         {
                             // Quotes are doubled because DataTable.Select parses the name as an
@@ -127,8 +127,9 @@ namespace Belmerio
                         foreach (DataRow row in dataSet.Tables[0].Rows)
                         {
                             // Stored dates must be midnight values to match, since GetDateList
-                            // produces dates with no time part.
-                            if ((DateTime)row[0] == den)
+                            // produces dates with no time part. A station with no programmes gives
+                            // a null date, which matches no day.
+                            if (row[0] is DateTime && (DateTime)row[0] == den)
                             {
                                 nalezeno = true;
                                 break;

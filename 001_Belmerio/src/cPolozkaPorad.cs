@@ -67,7 +67,10 @@ namespace Belmerio
 
         public cPolozkaPorad(int idPoradu)
         {
-            cApp.Data.LoadTVporadDetailFromDatabase(idPoradu);
+            // Every field of the loaded detail is copied into this item.
+            cPolozkaPorad porad = cApp.Data.LoadTVporadDetailFromDatabase(idPoradu);
+            foreach (System.Reflection.FieldInfo pole in typeof(cPolozkaPorad).GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic))
+                pole.SetValue(this, pole.GetValue(porad));
         }
 
         public string RenderHTML

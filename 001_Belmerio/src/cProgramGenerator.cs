@@ -726,14 +726,15 @@ namespace Belmerio
                     strPorad = porad.Nazev;
 
                     // About one character is allowed per 2 px of width. 135 px gives 67.5, which
-                    // rounds to 68 characters. Short boxes still show at least 4 characters.
+                    // rounds to 68 characters. Short boxes still show at least 4 characters, or
+                    // the whole title when it is shorter.
                     double pocetZnaku = int_porad_width / 8 * 4;
                     pocetZnaku = Math.Round(pocetZnaku, 0);
                     if (pocetZnaku < porad.Nazev.Length)
                     {
                         if (pocetZnaku < 4)
                         {
-                            pocetZnaku = 4;
+                            pocetZnaku = Math.Min(4, porad.Nazev.Length);
 
                         }
                         strPorad = porad.Nazev.Substring(0, Function.StringToInt(pocetZnaku.ToString()));

@@ -127,14 +127,12 @@ namespace Belmerio
                 {
                     neprovest = true;
                 }
+                // Added under the same lock as the check, so a second thread finds it.
+                else JizNeupozornovat.Add(this);
                 cApp.Data.UpozorneniDelete(this.pkUpozorneni);
             }
             if (neprovest) return;
 
-            lock (JizNeupozornovat)
-            {
-                JizNeupozornovat.Add(this);
-            }
             cApp.Data.ZmenaUpozorneni(this.WebID, cApp.Data.LoadSeznamUpozorneniProPorad(this.WebID).Count);
             if (this.ExecProgram.Trim().Length > 0)
             {
@@ -146,7 +144,10 @@ namespace Belmerio
                     strprog = strprog.Replace("{nazev}", porad.Nazev);
                     strprog = strprog.Replace("{kanal}", porad.StaniceTV.Chanel);
                     strprog = strprog.Replace("{showview}", porad.ShowView);
-                    Process.Start(strprog);
+                    // The program, in quotes when its path has spaces, then its parameters; a
+                    // whole text that names a file is started as it is.
+                    string[] spust = System.IO.File.Exists(strprog) ? new string[] { strprog } : strprog.StartsWith("\"") ? strprog.Substring(1).Split(new char[] { '"' }, 2) : strprog.Split(new char[] { ' ' }, 2);
+                    Process.Start(spust[0], spust.Length > 1 ? spust[1].Trim() : "");
                 }
                 catch (Exception ex)
                 {
@@ -184,6 +185,7 @@ namespace Belmerio
                 cmd.Parameters.Add("@LastCreditString", sms.LastCreditString);
                 cmd.Parameters.Add("@LastDestination", sms.LastDestinationString);
                 cmd.ExecuteNonQuery();
+                cmd.Dispose();
             }
             catch (Exception ex)
             {

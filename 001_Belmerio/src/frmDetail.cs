@@ -683,8 +683,7 @@ namespace Belmerio
             this.ForeColor = cApp.Template.DetailFormForeColor;
 
             // These handlers are attached to the shared cApp.Data object each time the form loads
-            // and are not detached in FormClosed, so cApp.Data keeps a reference to this form
-            // after it closes.
+            // and are detached in FormClosed.
             cApp.Data.ZmenenoUpozorneniPorad += new ZmenaUpozorneniProPorad(OnZmenenoUpozorneni);
             cApp.Data.ZmenenoStav += new ZmenaStavuHandler(this.ZmenaStavuObsluha);
 
@@ -1200,6 +1199,10 @@ namespace Belmerio
                 idx = cApp.otevreneDetaily.IndexOf(this);
                 if (idx > -1) cApp.otevreneDetaily.RemoveAt(idx);
             }
+            cApp.Data.ZmenenoUpozorneniPorad -= new ZmenaUpozorneniProPorad(OnZmenenoUpozorneni);
+            cApp.Data.ZmenenoStav -= new ZmenaStavuHandler(this.ZmenaStavuObsluha);
+            foreach (PictureBox pic in new PictureBox[] { picTyp, picObr, picLogo })
+                if (pic.Image != null) pic.Image.Dispose();
         }
     }
 }

@@ -188,6 +188,7 @@ namespace Belmerio
           
           if (!dataNalezena)
           {
+            SqlDataReader.Close();
             MessageBox.Show(cApp.Lang.GetText("kina_detail_nenalezen"), cApp.ProgramName, MessageBoxButtons.OK, MessageBoxIcon.Error);
             return;
           }
@@ -324,6 +325,7 @@ namespace Belmerio
           
           if (!dataNalezena)
           {
+            SqlDataReader.Close();
             MessageBox.Show(cApp.Lang.GetText("kina_detail_nenalezen"), cApp.ProgramName, MessageBoxButtons.OK, MessageBoxIcon.Error);
             return;
           }

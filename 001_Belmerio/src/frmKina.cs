@@ -336,7 +336,7 @@ namespace Belmerio
                         // A separator line is drawn only after the first row index. It depends on
                         // i, not on how many venues were actually shown.
                         if (i > 0) obsahSb.Append("<tr><td colspan='6'><hr style='width:100%'></td></tr>");
-                        obsahSb.Append("<tr><td colspan='6'><div style='font-size:16px'><b>" + WebUtility.HtmlEncode(tbSeznamKultura.Rows[i].ItemArray[1].ToString()) + "</b> <span style='font-size:12px'>" + WebUtility.HtmlEncode(tbSeznamKultura.Rows[i].ItemArray[2].ToString()) + ", " + WebUtility.HtmlEncode(tbSeznamKultura.Rows[i].ItemArray[3].ToString()) + ", " + WebUtility.HtmlEncode(tbSeznamKultura.Rows[i].ItemArray[4].ToString()) + "</span></div><td>");
+                        obsahSb.Append("<tr><td colspan='6'><div style='font-size:16px'><b>" + WebUtility.HtmlEncode(tbSeznamKultura.Rows[i].ItemArray[1].ToString()) + "</b> <span style='font-size:12px'>" + WebUtility.HtmlEncode(tbSeznamKultura.Rows[i].ItemArray[2].ToString()) + ", " + WebUtility.HtmlEncode(tbSeznamKultura.Rows[i].ItemArray[3].ToString()) + ", " + WebUtility.HtmlEncode(tbSeznamKultura.Rows[i].ItemArray[4].ToString()) + "</span></div></td></tr>");
 
                         // Cinemas get six columns: date, title, time, type, director and country.
                         // Theatres get five.
@@ -1090,6 +1090,10 @@ namespace Belmerio
             {
                 MessageBox.Show(cApp.Lang.GetText("kina_hledej_chyba"), cApp.ProgramName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 cApp.ErrLog.AddLog(new ErrorHandler(ex).GetErrorText());
+            }
+            finally
+            {
+                nd.CloseConnection();
             }
         }
 

@@ -267,6 +267,11 @@ namespace Belmerio
             this.btnHledej.Text = "Hledej";
             this.btnHledej.UseVisualStyleBackColor = true;
             this.btnHledej.Click += new System.EventHandler(this.btnHledej_Click);
+            this.dataGridViewHledej.DoubleClick += new System.EventHandler(this.dataGridViewHledej_DoubleClick);
+            this.chcDnes.CheckedChanged += new System.EventHandler(this.chcDnes_CheckedChanged);
+            this.txtText.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtText_KeyDown);
+            this.txtDatumOd.Leave += new System.EventHandler(this.txtDatumOd_Leave);
+            this.txtDatumDo.Leave += new System.EventHandler(this.txtDatumDo_Leave);
             // 
             // labDatumDo
             // 
@@ -707,6 +712,10 @@ namespace Belmerio
             {
                 MessageBox.Show(cApp.Lang.GetText("kina_hledej_chyba"), cApp.ProgramName, MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 cApp.ErrLog.AddLog(new ErrorHandler(err).GetErrorText());
+            }
+            finally
+            {
+                conn.CloseConnection();
             }
         }
 

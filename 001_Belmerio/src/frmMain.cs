@@ -747,8 +747,11 @@ namespace Belmerio
 				}
                 else if (txt == "autorizace_ok")
                 {
-                    refSetup.labPrihlasenyUzivatel.Text = cApp.Username;
-                    refSetup.labPosledniAktualizace.Text = DateTime.Now.ToString();
+                    if (refSetup != null)
+                    {
+                        refSetup.labPrihlasenyUzivatel.Text = cApp.Username;
+                        refSetup.labPosledniAktualizace.Text = DateTime.Now.ToString();
+                    }
                 }
                 else if (txt == "zpracovani_licence")
                 {
@@ -1147,7 +1150,8 @@ namespace Belmerio
 
         private void item_tvted_Click(object sender, EventArgs e)
         {
-            if (AktualniDatum.Date != DateTime.Now.Date)
+            // Before 05:00 the day marked as today is the previous calendar day.
+            if (item_SelectDatum.SelectedIndex != SelectDatumIndexDnes)
             {
                 item_SelectDatum.SelectedIndex = SelectDatumIndexDnes;
             }
@@ -1237,6 +1241,7 @@ namespace Belmerio
             btnProgramHledej_Click(btnProgramHledej, new EventArgs());
             refHledej.txtSearchText.Text = text;
             refHledej.chcPouzePozor.Checked = false;
+            refHledej.cmbOd.SelectedIndex = 0;
             refHledej.cmbDo.SelectedIndex = refHledej.cmbDo.Items.Count - 1;
             refHledej.Hledej(false);
             this.Focus();
@@ -1313,7 +1318,9 @@ namespace Belmerio
             {
                 try
                 {
+                    Image stary = picBublinaTyp.Image;
                     picBublinaTyp.Image = Image.FromFile(path.Replace('\\', Path.DirectorySeparatorChar));
+                    if (stary != null) stary.Dispose();
                 }
                 catch (Exception ez)
                 {
@@ -1329,7 +1336,9 @@ namespace Belmerio
                 {
                     try
                     {
+                        Image stary = picLogo.Image;
                         picLogo.Image = Image.FromFile((cApp.PathDataFolder + "loga_tv\\" + stanice.Logo).Replace('\\', Path.DirectorySeparatorChar));
+                        if (stary != null) stary.Dispose();
                     }
                     catch (Exception ez)
                     {

@@ -516,7 +516,7 @@ namespace Belmerio
         private void chcPravidlne_CheckedChanged(object sender, EventArgs e)
         {
             txtDatum.Enabled = !chcPravidlne.Checked;
-            chcNoAlert.Enabled = !chcPravidlne.Checked;
+            chcNoAlert.Enabled = !chcPravidlne.Checked && (chcSMS.Checked || chcNahravat.Checked);
             chcSMS.Enabled = !chcPravidlne.Checked;
             chcNahravat.Enabled = !chcPravidlne.Checked;
             labSMS1.Enabled = !chcPravidlne.Checked;

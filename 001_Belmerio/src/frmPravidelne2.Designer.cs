@@ -10,6 +10,8 @@ namespace Belmerio
             {
                 components.Dispose();
             }
+            // The borrowed search form lent its input panel only.
+            if (disposing && hledej != null) hledej.Dispose();
             base.Dispose(disposing);
         }
 

@@ -112,6 +112,7 @@ namespace Belmerio
                 cmd2.Parameters.Add("@stanice", stanice);
 
                 cmd2.ExecuteNonQuery();
+                cmd2.Dispose();
 
                 // Reminders are recalculated only after the row has been saved, so the new rule is
                 // the one applied.
@@ -137,10 +138,12 @@ namespace Belmerio
         private void txtMinutPredem_TextChanged(object sender, EventArgs e)
         {
             // Any text that does not parse to a non-zero number is replaced with "0". Setting "0"
-            // fires this handler once more, but the text is then unchanged, so it stops there.
+            // fires this handler once more, but the text is then unchanged, so it stops there. The
+            // "0" is selected, so a digit typed next replaces it.
             if (Function.StringToInt(txtMinutPredem.Text) == 0)
             {
                 txtMinutPredem.Text = "0";
+                txtMinutPredem.SelectAll();
             }
         }
 

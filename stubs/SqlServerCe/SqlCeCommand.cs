@@ -29,6 +29,9 @@ namespace System.Data.SqlServerCe
 
         public SqlCeParameterCollection Parameters { get { return parameters; } }
 
+        /// <summary>Nothing to release: each call makes and disposes its own SqliteCommand.</summary>
+        public void Dispose() { }
+
         public int ExecuteNonQuery()
         {
             using (SqliteCommand cmd = CreateSqliteCommand())

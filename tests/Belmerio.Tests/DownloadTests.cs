@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -193,6 +194,46 @@ namespace Belmerio.Tests
             lock (requests) tv = Array.FindAll(requests.ToString().Split('\n'), r => r.Contains("/televize.php?"));
             Assert.Single(tv);
             Assert.Contains("datum=" + dnes.AddDays(1).ToString("yyyy.M.d") + "&pouze=%c8T1%2c", tv[0]);
+        }
+
+        [Fact]
+        public void DownloadWithCinemasOffLeavesTheCinemaProgrammeOut()
+        {
+            TestData.Clear();
+            VycistitKulturu();
+            ZapisData();
+            cApp.ConfStahovatKina = false;
+            try
+            {
+                StahniZaKontrolou(Prihlaseni());
+            }
+            finally
+            {
+                cApp.ConfStahovatKina = true;
+            }
+
+            Assert.Equal(0, Pocet("SELECT COUNT(*) FROM KinaProgram"));
+            Assert.Equal(1, Pocet("SELECT COUNT(*) FROM DivadlaProgram WHERE id_web_program='6001'"));
+        }
+
+        [Fact]
+        public void StoredCheckLooksAtTheShownStationsOnly()
+        {
+            // ČT1 has both days of the check; Nova has no listings; Prima is hidden.
+            TestData.Clear();
+            TestData.AddStation(1, "ČT1", 1);
+            TestData.AddStation(2, "Nova", 2);
+            TestData.AddStation(3, "Prima", 3);
+            TestData.Sql("UPDATE StationTV SET Display=0 WHERE WebID=3");
+            cApp.ReloadStaniceTV();
+            TestData.AddPrograms(TestData.Program(1, "ČT1", dnes.AddHours(20), 30, "Zprávy", "Z"),
+                TestData.Program(2, "ČT1", dnes.AddDays(1).AddHours(20), 30, "Zprávy", "Z"),
+                TestData.Program(3, "Prima", dnes.AddHours(20), 30, "Zprávy", "Z"));
+
+            Assert.True(cApp.Data.JeVseStazeno());
+            List<cStanicePouze> pouze = new List<cStanicePouze>();
+            Assert.True(new cJeVseStazeno().JeVseStazenoProdatumTV(dnes, pouze));
+            Assert.Equal(new[] { "Nova" }, pouze.Select(p => p.Nazev));
         }
 
         [Fact]

@@ -263,6 +263,32 @@ namespace Belmerio.Tests
         }
 
         [Fact]
+        public void SearchFormsTodayOnlyAndDoubleClickOpenTheDetail()
+        {
+            Seed();
+            using (frmKina f = Kina())
+            using (Form okno = new Form())
+            {
+                okno.Controls.Add(f.panelModule);
+                okno.Show();
+                Volej(f, "btnProgramHledej_Click", null, EventArgs.Empty);
+                frmKinaHledej h = Pole<frmKinaHledej>(f, "refHledej");
+                Pole<CheckBox>(h, "chcDnes").Checked = true;
+                Assert.Equal(DateTime.Now.ToShortDateString(), Pole<TextBox>(h, "txtDatumDo").Text);
+                Assert.False(Pole<TextBox>(h, "txtDatumOd").Enabled);
+
+                Pole<TextBox>(h, "txtText").Text = "pel";
+                Pole<Button>(h, "btnHledej").PerformClick();
+                DataGridView grid = Pole<DataGridView>(h, "dataGridViewHledej");
+                grid.CurrentCell = grid.Rows[0].Cells["nazev"];
+                Volej(grid, "OnDoubleClick", EventArgs.Empty);
+                frmDetailKina d = Application.OpenForms.OfType<frmDetailKina>().Single();
+                Assert.Equal("Pelíšky", Pole<Label>(d, "labNazev").Text);
+                d.Close();
+            }
+        }
+
+        [Fact]
         public void SearchWithNoHitsSaysSo()
         {
             Seed();

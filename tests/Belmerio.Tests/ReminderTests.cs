@@ -48,6 +48,7 @@ namespace Belmerio.Tests
                 new System.Drawing.Bitmap(4, 4).Save(obr, System.Drawing.Imaging.ImageFormat.Png);
             try
             {
+                int odberatelu = Odberatelu();
                 cApp.ProgramDetail("503");
                 cApp.ProgramDetail(503);
                 frmDetail detail = Assert.Single(cApp.otevreneDetaily, d => d.Porad.Id == 503);
@@ -64,6 +65,7 @@ namespace Belmerio.Tests
 
                 detail.Close();
                 Assert.DoesNotContain(detail, cApp.otevreneDetaily);
+                Assert.Equal(odberatelu, Odberatelu());
             }
             finally
             {
@@ -160,9 +162,9 @@ namespace Belmerio.Tests
         {
             // {showview} of the programme is 1234 (TestData)
             string skript = Path.Combine(AppFixture.ConfigHome, "spust_1234.sh");
-            File.WriteAllText(skript, "#!/bin/sh\ntouch '" + skript + ".ok'\n");
+            File.WriteAllText(skript, "#!/bin/sh\ntouch '" + skript + ".'\"$1\"\n");
             Process.Start("chmod", "+x " + skript).WaitForExit();
-            Vloz(503, DateTime.Now.AddMinutes(-1), 1, Path.Combine(AppFixture.ConfigHome, "spust_{showview}.sh"), "", "");
+            Vloz(503, DateTime.Now.AddMinutes(-1), 1, Path.Combine(AppFixture.ConfigHome, "spust_{showview}.sh") + " ok", "", "");
             cApp.Data.LoadUpozorneniCache();
 
             cUpozorneni ted = Assert.Single(cApp.Data.GetUpozorneniTed(), u => u.WebID == 503);
@@ -254,6 +256,53 @@ namespace Belmerio.Tests
         }
 
         [Fact]
+        public void RecurringReminderDeletedInTheDialogsListGoesWithItsRule()
+        {
+            frmNastavUpozorneni dialog = new frmNastavUpozorneni(501);
+            dialog.Show();
+            Find<CheckBox>(dialog, "chcPravidlne").Checked = true;
+            Find<Button>(dialog, "btnNastavit").PerformClick();
+
+            List<int> pocty = new List<int>();
+            ZmenaUpozorneniProPorad naStrance = delegate(int id, int pocet) { if (id == 501) pocty.Add(pocet); };
+            cApp.Data.ZmenenoUpozorneniPorad += naStrance;
+            dialog = new frmNastavUpozorneni(501);
+            dialog.Show();
+            try
+            {
+                Find<Button>(dialog, "labItem4").PerformClick();
+                DataGridView grid = Find<DataGridView>(dialog, "gridUpozorneni");
+                Answer(() => typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(grid, new object[] { new DataGridViewCellEventArgs(grid.Columns["btnDelete"].Index, 0) }),
+                    m => m.DialogResult = DialogResult.Yes);
+                Assert.Empty(grid.Rows);
+                Assert.Equal(new[] { 0 }, pocty);
+                Assert.Empty(SPravidelnym());
+            }
+            finally
+            {
+                cApp.Data.ZmenenoUpozorneniPorad -= naStrance;
+                dialog.Close();
+            }
+        }
+
+        [Fact]
+        public void RuleEditorStoresTheMinutesTypedIntoAClearedBox()
+        {
+            TestData.Sql("INSERT INTO PravidelneUpozorneni (SearchText,InName,InInfo1,InInfo2,ChcVlastni,typPoradu,IndexStanice,stanice,Minuty) VALUES ('Zprávy',1,0,0,0,0,0,'',15)");
+            int pk = Convert.ToInt32(TestData.Hodnota("SELECT pkPravidelneUpozorneni FROM PravidelneUpozorneni"));
+            using (frmPravidelne editor = new frmPravidelne(pk))
+            {
+                editor.Show();
+                TextBox minuty = Find<TextBox>(editor, "txtMinutPredem");
+                minuty.Text = "";
+                minuty.SelectedText = "5";
+                Find<Button>(editor, "btnSave").PerformClick();
+            }
+            Assert.Equal(5, Convert.ToInt32(TestData.Hodnota("SELECT Minuty FROM PravidelneUpozorneni")));
+        }
+
+        [Fact]
         public void SmsReminderLogsTheGatewaysAnswer()
         {
             string data = Directory.CreateDirectory(Path.Combine(AppFixture.ConfigHome, "sms")).FullName;
@@ -293,6 +342,16 @@ namespace Belmerio.Tests
                 server.Kill();
                 server.WaitForExit();
             }
+        }
+
+        /// <summary>Handlers on cApp.Data's reminder and state events.</summary>
+        private static int Odberatelu()
+        {
+            return new[] { "ZmenenoUpozorneniPorad", "ZmenenoStav" }.Sum(jmeno =>
+            {
+                Delegate d = (Delegate)typeof(DataManager).GetField(jmeno, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(cApp.Data);
+                return d == null ? 0 : d.GetInvocationList().Length;
+            });
         }
 
         private static DateTime Zitra(int hodin, int minut)

@@ -101,10 +101,12 @@ namespace Belmerio.Tests
         [Fact]
         public void GridShowsTheWholeDayOfEveryStation()
         {
+            // a one-minute programme whose title is shorter than a box's four letters
+            TestData.AddPrograms(TestData.Program(23, "Nova", Dnes.AddHours(17), 1, "Tip", "Z"));
             string html = Page(Dnes, 0, 0, true);
 
             int[] porady = Regex.Matches(html, "ShowDetail\\((\\d+)\\)").Cast<Match>().Select(m => int.Parse(m.Groups[1].Value)).OrderBy(i => i).ToArray();
-            Assert.Equal(new[] { 11, 12, 13, 21, 22 }, porady);
+            Assert.Equal(new[] { 11, 12, 13, 21, 22, 23 }, porady);
             Assert.Contains("odesli(\"13\")", html);
             Assert.Contains("var staniceCelkem=2;", html);
             Assert.DoesNotContain("/*", html);

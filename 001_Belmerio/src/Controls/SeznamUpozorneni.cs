@@ -66,10 +66,9 @@ namespace Belmerio.Controls
                             // not through its own key.
                             cApp.Data.UpozorneniPravidelneDelete(u.FkPravidelneID);
                         }
-                        return;
                     }
-
-                    cApp.Data.UpozorneniDelete(int.Parse(idUpozorneni));
+                    else
+                        cApp.Data.UpozorneniDelete(int.Parse(idUpozorneni));
 
                     //reload data view
                     this.LoadData(this.idPorad);

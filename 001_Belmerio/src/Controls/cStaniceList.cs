@@ -92,6 +92,7 @@ namespace Belmerio.Controls
         public void LoadData(List<cStaniceTV> stanice)
         {
 						// Clears earlier entries so reloading does not duplicate them.
+						for (int i = panelControls.Controls.Count - 1; i >= 0; i--) panelControls.Controls[i].Dispose();
 						panelControls.Controls.Clear();
             foreach (cStaniceTV _st in stanice)
             {

@@ -149,7 +149,9 @@ namespace Belmerio.Controls
             {
                 try
                 {
+                    Image stary = picImg.Image;
                     picImg.Image = Image.FromFile(cApp.Template.GetPathPocasi() + oblacnost + ".gif");
+                    if (stary != null) stary.Dispose();
                 }
                 catch (Exception ex)
                 {

@@ -41,7 +41,7 @@ namespace Belmerio.plugin
                     sel = "P.tv IN (" + sel + ")";
                 }
                                 
-                string select = "SELECT P.datum as datum, P.WebID as WebID,P.tv as tv,P.casOd as casOd,P.casDo as casDo,  P.nazev as nazev, P.info1 as info1, P.info2 as info2, P.stdz as stdz,P.obr1 as obr1,P.obr2 as obr2,P.link as link, P.hodnoceni as hodnoceni,P.typ as typ, P.showview as showview,P.skutecny_od as skutecny_od,P.skutecny_do as skutecny_do  FROM ProgramTV as P  WHERE ( p.skutecny_do >= getdate() and p.skutecny_do <= dateadd(hour,48,getdate()) ) AND " + sel;
+                string select = "SELECT P.datum as datum, P.WebID as WebID,P.tv as tv,P.casOd as casOd,P.casDo as casDo,  P.nazev as nazev, P.info1 as info1, P.info2 as info2, P.stdz as stdz,P.obr1 as obr1,P.obr2 as obr2,P.link as link, P.hodnoceni as hodnoceni,P.typ as typ, P.showview as showview,P.skutecny_od as skutecny_od,P.skutecny_do as skutecny_do  FROM ProgramTV as P  WHERE ( p.skutecny_do >= getdate() and p.skutecny_do <= dateadd(hour,48,getdate()) )" + (sel.Length > 0 ? " AND " + sel : "");
                 List<cPolozkaPoradTV> porady = cApp.Data.LoadTVStaniceFromDatabase(select).FindAll(delegate(cPolozkaPoradTV p) { return p.SkutecnyDo > DateTime.Now; });
                 
                 foreach (cStaniceTV st in cApp.StaniceTV)

@@ -185,7 +185,7 @@ namespace Belmerio.forms.Modules
             // Out-of-range values are read as 14 and 5, as cApp.LoadSetup reads them.
             int dny = Function.StringToInt(cApp.Data.ConfigGet("datum_dopredu", "14"));
             numDnyDopredu.Value = dny > 14 || dny < 0 ? 14 : dny;
-            dny = Function.StringToInt(cApp.Data.ConfigGet("datum_zpet", "14"));
+            dny = Function.StringToInt(cApp.Data.ConfigGet("datum_zpet", "2"));
             numDnyZpet.Value = dny > 5 || dny < 0 ? 5 : dny;
             numDnyDopredu_ValueChanged(null, EventArgs.Empty);
             numDnyZpet_ValueChanged(null, EventArgs.Empty);

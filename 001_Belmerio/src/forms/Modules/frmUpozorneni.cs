@@ -460,6 +460,7 @@ namespace Belmerio.forms.Modules
                 // The edit dialog is modal, so the reload below runs only after it closes and
                 // reflects any changes.
                 frmP.ShowDialog();
+                frmP.Dispose();
                 LoadData();
             }
             catch
