@@ -215,11 +215,7 @@ namespace Belmerio.Tests
         [Fact]
         public void RegularRuleRemindsExactlyTheMatchingProgrammes()
         {
-            frmNastavUpozorneni dialog = new frmNastavUpozorneni(501);
-            dialog.Show();
-            Find<CheckBox>(dialog, "chcPravidlne").Checked = true;
-            Find<Button>(dialog, "btnNastavit").PerformClick();
-            Assert.True(dialog.IsDisposed);
+            Assert.True(NastavPravidelne(501).IsDisposed);
 
             // SearchText "Zprávy" in the title, case-insensitive as SQL CE; 504 is over.
             Assert.Equal(new[] { 501, 502 }, SPravidelnym());
@@ -244,8 +240,7 @@ namespace Belmerio.Tests
                 seznam.LoadData();
                 DataGridView grid = seznam.gridUpozorneni;
                 Assert.Equal("Zprávy", Assert.Single(grid.Rows.Cast<DataGridViewRow>()).Cells["SearchText"].Value);
-                typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .Invoke(grid, new object[] { new DataGridViewCellEventArgs(grid.Columns["btnDelete"].Index, 0) });
+                Smaz(grid);
                 Assert.Empty(grid.Rows);
                 Assert.Empty(SPravidelnym());
             }
@@ -258,23 +253,17 @@ namespace Belmerio.Tests
         [Fact]
         public void RecurringReminderDeletedInTheDialogsListGoesWithItsRule()
         {
-            frmNastavUpozorneni dialog = new frmNastavUpozorneni(501);
-            dialog.Show();
-            Find<CheckBox>(dialog, "chcPravidlne").Checked = true;
-            Find<Button>(dialog, "btnNastavit").PerformClick();
-
+            NastavPravidelne(501);
             List<int> pocty = new List<int>();
             ZmenaUpozorneniProPorad naStrance = delegate(int id, int pocet) { if (id == 501) pocty.Add(pocet); };
             cApp.Data.ZmenenoUpozorneniPorad += naStrance;
-            dialog = new frmNastavUpozorneni(501);
+            frmNastavUpozorneni dialog = new frmNastavUpozorneni(501);
             dialog.Show();
             try
             {
                 Find<Button>(dialog, "labItem4").PerformClick();
                 DataGridView grid = Find<DataGridView>(dialog, "gridUpozorneni");
-                Answer(() => typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .Invoke(grid, new object[] { new DataGridViewCellEventArgs(grid.Columns["btnDelete"].Index, 0) }),
-                    m => m.DialogResult = DialogResult.Yes);
+                Answer(() => Smaz(grid), m => m.DialogResult = DialogResult.Yes);
                 Assert.Empty(grid.Rows);
                 Assert.Equal(new[] { 0 }, pocty);
                 Assert.Empty(SPravidelnym());
@@ -342,6 +331,23 @@ namespace Belmerio.Tests
                 server.Kill();
                 server.WaitForExit();
             }
+        }
+
+        /// <summary>Ticks "regular" in the reminder dialog of the programme and sets it.</summary>
+        private static frmNastavUpozorneni NastavPravidelne(int webId)
+        {
+            frmNastavUpozorneni dialog = new frmNastavUpozorneni(webId);
+            dialog.Show();
+            Find<CheckBox>(dialog, "chcPravidlne").Checked = true;
+            Find<Button>(dialog, "btnNastavit").PerformClick();
+            return dialog;
+        }
+
+        /// <summary>Clicks the delete button of the grid's first row.</summary>
+        private static void Smaz(DataGridView grid)
+        {
+            typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(grid, new object[] { new DataGridViewCellEventArgs(grid.Columns["btnDelete"].Index, 0) });
         }
 
         /// <summary>Handlers on cApp.Data's reminder and state events.</summary>
